@@ -11,74 +11,6 @@ namespace Obviren
 {
     public partial class FormMain : System.Windows.Forms.Form
     {
-        #region private variables record
-
-        private bool keyEventPending;
-        public System.IO.StreamWriter RecordWriter; //writestream
-        private string AllCodeText; // adds text to script textbox as script is being recorded by hook keyboard or mouse
-
-        #endregion
-
-        #region private variables 
-
-        private List<KeyValuePair<string, string>> KeyDownHookUid; //used to know if key is keydown and record as sleep if not and not here.
-
-        // for wait functions
-        private Stopwatch swWaitPlayFromHotkey = new Stopwatch();
-
-        // Record time
-        private Stopwatch swAllRecordHookActivity = new Stopwatch(); 
-        private Stopwatch swAllRecordSleepTemp = new Stopwatch();
-
-
-
-        #endregion
-
-        #region public objects
-
-        #region public objects ui
-
-
-
-        public DataGridView dataGridViewProject;
-
-        public TextBox textboxSelectedScriptInfo1;
-
-        public CheckBox checkBoxRecordMouseActivity;
-
-        public CheckBox checkBoxRecordKeystrokes;
-
-        public Button buttonRecordPause;
-
-        public Button buttonRecordStop;
-
-        public Button buttonRecordStart;
-    
-        public TextBox textBoxSetGlobalStopKey;
-
-        public TextBox textBoxSetGlobalPauseKey;
-
-        public TextBox textBoxSetGlobalRecordKey;
-
-        public Label labelTopStatus;
-
-        public TextBox textBoxSetGlobalPlayPauseKey;
-   
-        public Panel panelCellEdit;
-
-        public ToolStripMenuItem  StatusTSMI;
-      
-        #endregion
-        #region public objects record
-
-        public List<Key> TempRecordOutputs;
-
-        #endregion
-        #endregion
-
-
-
-
         #region Record
         // keyboard events for both record and pause, stop, play with hotkeys
         private void AddKeyboardEvent(string eventType, string keyCode, string keyChar, string shift, string alt, string control, string uid)
@@ -314,7 +246,7 @@ namespace Obviren
                     {
                         if (AppState.MainSettings.KeyRecord.HookKey == AppState.MainSettings.KeyPlayPause.HookKey) AppState.MainSettings.KeyRecord.HookKey = "";
                         if (AppState.MainSettings.KeyRecordPause.HookKey == AppState.MainSettings.KeyPlayPause.HookKey) AppState.MainSettings.KeyRecordPause.HookKey = "";
-                        if (AppState.MainSettings.DefaultKeyRecordStop.HookKey == AppState.MainSettings.KeyPlayPause.HookKey) AppState.MainSettings.DefaultKeyRecordStop.HookKey = "";
+                        if (AppState.MainSettings.KeyRecordStop.HookKey == AppState.MainSettings.KeyPlayPause.HookKey) AppState.MainSettings.KeyRecordStop.HookKey = "";
 
                         if (ProjectExists() )
                         {
@@ -361,7 +293,7 @@ namespace Obviren
 
                     // The script header in the file is rewritten with the new hotkey. The console
                     // message appears only when that save returns true.
-                    if (Utilities.SetScriptHeaderAndConcecrateAndSave(sc, sc.Name, keyCode, sc.LoopCount))  ConsoleATA.WriteLine("Script: " + sc.Name + " has been set a new Hotkey: " + keyCode);
+                    if (Utilities.SetScriptHeaderAndConcecrateAndSave(sc, sc.Name, sc.Hotkey, sc.LoopCount))  ConsoleATA.WriteLine("Script: " + sc.Name + " has been set a new Hotkey: " + keyCode);
                     
                     panelCellEdit.Visible = false;
                     UpdateProjectDGV();
@@ -729,6 +661,7 @@ namespace Obviren
                 if (AppState.RecordPause) //pause
                 {
                     swAllRecordHookActivity.Stop(); //pause stopwatch for recording time..maybe not needed
+                    swAllRecordSleepTemp.Stop(); // the pause is not written as a sleep
                     ConsoleATA.WriteLine("Recording paused.");
                     while (AppState.RecordIsPaused)
                     {

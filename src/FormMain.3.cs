@@ -82,7 +82,7 @@ namespace Obviren
                 int l = 0;
 
                 // Begin Script Line Loop.
-                while (l < scriptToList.Count - 1)
+                while (l < scriptToList.Count)
                 {
                     // BREAK conditions.
                     AppState.PlayingScript = script;
@@ -145,7 +145,7 @@ namespace Obviren
                         {
                             if (Utilities.IsIntOverNegative(miniString[1]) && Utilities.IsIntOverNegative(miniString[2]))
                             {
-                                if (AppState.MainSettings.PlayKeyActivity)
+                                if (AppState.MainSettings.PlayMouseActivity)
                                 {
                                     var a1 = int.Parse(miniString[1]);
                                     var a2 = int.Parse(miniString[2]);
@@ -161,14 +161,14 @@ namespace Obviren
                             // plays back as a drag.
                             if (miniString[1] == "down")
                             {
-                                if (AppState.MainSettings.PlayKeyActivity)
+                                if (AppState.MainSettings.PlayMouseActivity)
                                 {
                                     AutoItX.MouseDown("LEFT");
                                 }
                             }
                             else if (miniString[1] == "up")
                             {
-                                if (AppState.MainSettings.PlayKeyActivity)
+                                if (AppState.MainSettings.PlayMouseActivity)
                                 {
                                     AutoItX.MouseUp("LEFT");
                                 }
@@ -178,14 +178,14 @@ namespace Obviren
                         {
                             if (miniString[1] == "up")
                             {
-                                if (AppState.MainSettings.PlayKeyActivity)
+                                if (AppState.MainSettings.PlayMouseActivity)
                                 {
                                     AutoItX.MouseUp("RIGHT");
                                 }
                             }
                             else if (miniString[1] == "down")
                             {
-                                if (AppState.MainSettings.PlayKeyActivity)
+                                if (AppState.MainSettings.PlayMouseActivity)
                                 {
                                     AutoItX.MouseDown("RIGHT");
                                 }

@@ -349,9 +349,8 @@ namespace Obviren
             {
                 string newNameStr = "";
 
-                // A name is accepted only with 1 to 29 characters; a 30-character name is rejected
-                // even though the message says 30 is allowed.
-                if (textBoxCellEdit.Text.Length > 0 && textBoxCellEdit.Text.Length < 30)
+                // A name is accepted only with 1 to 30 characters.
+                if (textBoxCellEdit.Text.Length > 0 && textBoxCellEdit.Text.Length <= 30)
                 {
                     newNameStr = textBoxCellEdit.Text;
                     script.Name = newNameStr;
@@ -691,10 +690,13 @@ namespace Obviren
                 }
             }
 
-            // The hooks are stopped even when closing was cancelled, so global hotkeys stop
+            // The hooks are stopped only when the form really closes, so global hotkeys keep
             // working after a Cancel.
-            keyboardHook.Stop();
-            mouseHook.Stop();
+            if (!e.Cancel)
+            {
+                keyboardHook.Stop();
+                mouseHook.Stop();
+            }
         }
 
         private void buttonExternalEdit1_Click(object sender, EventArgs e)

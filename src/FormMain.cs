@@ -448,13 +448,11 @@ namespace Obviren
 
         private void MouseHook_MouseMove(object sender, MouseEventArgs e)
         {
-            // This compares MouseLocation, which is only updated by AddMouseEvent on click and
-            // wheel events, and not by movement. So the label refreshes only after such an event
-            // has changed that location, even though it shows the move's own X and Y.
-            if (PrevMouseLocation.X != MouseLocation.X || PrevMouseLocation.Y != MouseLocation.Y)
+            // The label refreshes whenever the move's own position differs from the last one shown.
+            if (PrevMouseLocation.X != e.X || PrevMouseLocation.Y != e.Y)
             {
                 SetXYLabel(e.X, e.Y);
-                PrevMouseLocation = new Point(MouseLocation.X, MouseLocation.Y);
+                PrevMouseLocation = new Point(e.X, e.Y);
             }
         }
         
@@ -542,15 +540,15 @@ namespace Obviren
         public List<Key> TempRecordOutputs = new List<Key>();
         void AddMouseEvent(string eventType, string button, string x, string y, string delta)
         {
-            // Clicks are latched into flags first. They are written and then cleared only while
-            // recording with mouse activity on, so a click made while not recording is still
-            // pending and will be written on the first mouse event once recording starts.
-            if (eventType == "MouseDown")
+            // Clicks are latched into flags first, only while recording with mouse activity on,
+            // so a click made while not recording is never written into a script.
+            bool recordingMouse = AppState.RecordIsRecording && AppState.MainSettings.RecordMouseActivity;
+            if (recordingMouse && eventType == "MouseDown")
             {
                 if (button == "Left") { MouseClickLeftDown = true; }
                 else if (button == "Right") { MouseClickRightDown = true; }
             }
-            else if (eventType == "MouseUp")
+            else if (recordingMouse && eventType == "MouseUp")
             {
                 if (button == "Left") { MouseClickLeftUp = true; }
                 else if (button == "Right") { MouseClickRightUp = true; }

@@ -224,14 +224,12 @@ namespace Obviren
 
             if (type == AppState.TypeFileProject)
             {
-                // The third filter is labelled "All files" but still matches only the default
-                // extension.
-                saveFileDialog1.Filter = "ATA Project files (*" + AppState.DefaultProjectExtension + ")|*" + AppState.DefaultProjectExtension + "|All files (*.*)|*" + AppState.DefaultProjectExtension;
+                saveFileDialog1.Filter = "ATA Project files (*" + AppState.DefaultProjectExtension + ")|*" + AppState.DefaultProjectExtension + "|All files (*.*)|*.*";
                 saveFileDialog1.InitialDirectory = AppState.MainSettings.CurrentProjectDir;
             }
             else if (type == AppState.TypeFileScript)
             {
-                saveFileDialog1.Filter = "ATA Script files (*" + AppState.DefaultScriptExtension + ")|*" + AppState.DefaultScriptExtension + "|All files (*.*)|*" + AppState.DefaultScriptExtension;
+                saveFileDialog1.Filter = "ATA Script files (*" + AppState.DefaultScriptExtension + ")|*" + AppState.DefaultScriptExtension + "|All files (*.*)|*.*";
                 saveFileDialog1.InitialDirectory = AppState.MainSettings.CurrentScriptDir;
             }
 
@@ -241,11 +239,12 @@ namespace Obviren
             {
                 string fullpath = saveFileDialog1.FileName;
                 // Splits the chosen path into folder and file name: "C:\a\b.ATA" gives fname
-                // "b.ATA" and path "C:\a\", always with a trailing backslash.
-                List<string> merc = SplitString(fullpath, "\\");
+                // "b.ATA" and path "C:\a\", always with a trailing separator.
+                string separator = Path.DirectorySeparatorChar.ToString();
+                List<string> merc = SplitString(fullpath, separator);
                 string fname = merc[merc.Count() - 1];
                 merc.RemoveAt(merc.Count() - 1);
-                string path = String.Join("\\", merc.ToArray()) + "\\";
+                string path = String.Join(separator, merc.ToArray()) + separator;
 
                 File.Create(fullpath).Close();
                 SaveFile(type, fullpath, path, fname, project, script, true);
@@ -333,13 +332,10 @@ namespace Obviren
                                 using (TextReader textReader = new StreamReader(path))
                                 {
                                     string fname = new FileInfo(path).Name;
-                                    Script scriptNew = Script.New(AppState.CurrentProject.Fullpath, "tempName", openFileDialog1.InitialDirectory, fname, path);
+                                    Script scriptNew = Script.New(AppState.CurrentProject.Fullpath, "tempName", Path.GetDirectoryName(path), fname, path);
                                     scriptNew.CodeTxt = textReader.ReadToEnd();
 
-                                    // Only "\r\n" is used to find the header line here. A file
-                                    // with "\n" line endings is one element, so its header is not
-                                    // parsed.
-                                    var splitted = scriptNew.CodeTxt.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+                                    var splitted = scriptNew.CodeTxt.Split(new[] { Environment.NewLine, "\n" }, StringSplitOptions.None);
                                     var scriptToList = splitted.ToList();
 
                                     if (scriptToList.Count() > 1)
@@ -382,12 +378,13 @@ namespace Obviren
                                     UpdateSelectedScript(scriptNew);
                                     AddScriptToProjectDGV(AppState.CurrentProject, scriptNew);
 
-                                    // The script's folder with a trailing backslash is remembered
+                                    // The script's folder with a trailing separator is remembered
                                     // as the next start directory for the dialog and saved to
                                     // settings.
-                                    List<string> directory = SplitString(path, "\\");
+                                    string separator = Path.DirectorySeparatorChar.ToString();
+                                    List<string> directory = SplitString(path, separator);
                                     directory.RemoveAt(directory.Count() - 1);
-                                    string dir = String.Join("\\", directory.ToArray()) + "\\";
+                                    string dir = String.Join(separator, directory.ToArray()) + separator;
                                     AppState.MainSettings.CurrentScriptDir = dir;
                                     SaveSettings(false);
                                 }
@@ -484,22 +481,30 @@ namespace Obviren
         /// <param name="fullpath"></param>
         public bool XMLLoadSettings(string fullpath)
         {
-            // A missing file returns false without creating it. Deserialization errors are not
-            // caught here and reach the caller.
+            // A missing file returns false without creating it, and so does a file that fails
+            // to deserialize.
             if (!File.Exists(fullpath)) return false;
 
-            using (FileStream stream = new FileStream(fullpath, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+            try
             {
-                XmlSerializer serializer = new XmlSerializer(typeof(Settings));
-
-                using (StreamReader sr = new StreamReader(stream))
+                using (FileStream stream = new FileStream(fullpath, FileMode.OpenOrCreate, FileAccess.ReadWrite))
                 {
-                    AppState.MainSettings = (Settings)serializer.Deserialize(sr);
-                }
+                    XmlSerializer serializer = new XmlSerializer(typeof(Settings));
 
-                // Called only after the whole file has been read into MainSettings, so the forms
-                // never see a partial load.
-                UpdateSettingsForms();
+                    using (StreamReader sr = new StreamReader(stream))
+                    {
+                        AppState.MainSettings = (Settings)serializer.Deserialize(sr);
+                    }
+
+                    // Called only after the whole file has been read into MainSettings, so the forms
+                    // never see a partial load.
+                    UpdateSettingsForms();
+                }
+            }
+            catch (Exception ex)
+            {
+                ConsoleATA.WriteLine("Error loading settings file.. " + ex.ToString());
+                return false;
             }
             return true;
         }
@@ -522,9 +527,10 @@ namespace Obviren
                         AppState.CurrentProject = (Project)deserializer.Deserialize(reader);
                         FileInfo fileInfo = new FileInfo(fullpath);
                         ConsoleATA.WriteLine("Project opened: " + fullpath + " last modified: " + fileInfo.LastWriteTime.ToString());
-                        List<string> merc = SplitString(fullpath, "\\"); // ie:  C:    Obviren-main    xml    blah3.ATA
+                        string separator = Path.DirectorySeparatorChar.ToString();
+                        List<string> merc = SplitString(fullpath, separator); // ie:  C:    Obviren-main    xml    blah3.ATA
                         merc.RemoveAt(merc.Count() - 1);                     // ie:  C:    Obviren-main    xml
-                        string path = String.Join("\\", merc.ToArray()) + "\\"; // ie: C:\Obviren-main\xml
+                        string path = String.Join(separator, merc.ToArray()) + separator; // ie: C:\Obviren-main\xml
                         AppState.MainSettings.CurrentProjectDir = path;
                         SaveSettings(false);
                         SetTopStatusLabel();

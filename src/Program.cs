@@ -17,6 +17,15 @@ using System.Xml.Serialization;
 
 namespace Obviren
 {
+	public static class Program
+	{
+		[STAThread]
+		public static void Main()
+		{
+			Application.Run(new FormMain());
+		}
+	}
+
 	[Serializable]
 	public class Settings
 	{
@@ -274,7 +283,7 @@ namespace Obviren
 
 	public class Uthread
 	{
-		public static Uthread New(Thread _thread, bool _start)
+		public static Uthread New(Thread _thread, bool _start = false)
 		{
 			return new Uthread
 			{
@@ -302,7 +311,7 @@ namespace Obviren
         /// Sets header info for a script item. Aka updates txt and saves it if bool = true...
         /// Name is absolue name of script, success if it is in project, this does not set properties for specific itesm in a list
         /// </summary>
-        public static bool SetScriptHeaderAndConcecrateAndSave(Script script, string name, string hotkey, int loops, bool save)
+        public static bool SetScriptHeaderAndConcecrateAndSave(Script script, string name, string hotkey, int loops = 1, bool save = true)
         {
             if (script.CodeTxt.Length <= 0) { return false; }
             Script _Script = AppState.CurrentProject.Scripts.Find(item => item.FullPath == script.FullPath);//custom scripts
@@ -532,15 +541,16 @@ namespace Obviren
 		{
 			MethodInvoker method = delegate
 			{
-				if (!AppState.MainSettings.ShowRecordAndPlayStatusBar)
+				// Closing works with the setting off, so unchecking it closes a showing overlay.
+				if (!AppState.MainSettings.ShowRecordAndPlayStatusBar && !close)
 				{
 					return;
 				}
 				AppState.OverlayText = message;
 				FormOverlay formOverlay = Forms.FormOverlay;
-				if (close && formOverlay != null)
+				if (close)
 				{
-					formOverlay.Close();
+					if (formOverlay != null) { formOverlay.Close(); }
 				}else if (formOverlay == null || !formOverlay.Visible)
 				{
 					formOverlay = null;
@@ -562,7 +572,7 @@ namespace Obviren
 			form.Invoke(method);
 		}
 
-		public static void AlignRightControl(Control control, Form form, Point initialPoint, int offsetWidth)
+		public static void AlignRightControl(Control control, Form form, Point initialPoint, int offsetWidth = 0)
 		{
 			Action method = delegate
 			{

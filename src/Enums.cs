@@ -1,0 +1,6 @@
+namespace Obviren
+{
+    public static class Enums
+    {
+    }
+}
