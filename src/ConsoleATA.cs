@@ -9,8 +9,10 @@ namespace Obviren
     public static class ConsoleATA
     {
         /// <summary>
-        /// Writes the line to standard output and appends it to the console box, from any thread.
-        /// Before the window exists, to standard output only.
+        /// Writes the line to standard output and appends it to the console box, from any thread:
+        /// the append is always queued to the window's thread, since InvokeRequired can answer
+        /// false on another thread while Mono creates the window. Before the window exists, to
+        /// standard output only.
         /// </summary>
         public static void WriteLine(string line)
         {
@@ -21,19 +23,11 @@ namespace Obviren
             {
                 return;
             }
-            MethodInvoker append = delegate
+            formMain.BeginInvoke((MethodInvoker)delegate
             {
                 formMain.textBoxMain.AppendText(line + Environment.NewLine);
                 formMain.textBoxMain.ScrollToCaret();
-            };
-            if (formMain.InvokeRequired)
-            {
-                formMain.BeginInvoke(append);
-            }
-            else
-            {
-                append();
-            }
+            });
         }
     }
 }

@@ -821,7 +821,10 @@ namespace Obviren
 
                         // re-select the project row
 
+                        // The rebuilt grid reselected the old index: the moved row is the only selection.
                         int index = AppState.CurrentProject.Scripts.FindIndex(x => x.UID == script.UID);
+                        AppState.DGVSELECTEDINDEX = index;
+                        dataGridViewProject.ClearSelection();
                         dataGridViewProject.Rows[index].Selected = true;
                     }
                 }

@@ -327,11 +327,8 @@ namespace Obviren
             // labelTopStatus
             // 
             this.labelTopStatus.AutoSize = true;
-            this.labelTopStatus.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-            this.labelTopStatus.ForeColor = System.Drawing.Color.White;
             this.labelTopStatus.Location = new System.Drawing.Point(500, 28);
             this.labelTopStatus.Name = "labelTopStatus";
-            this.labelTopStatus.Padding = new System.Windows.Forms.Padding(2, 0, 2, 0);
             this.labelTopStatus.Size = new System.Drawing.Size(215, 13);
             this.labelTopStatus.TabIndex = 1;
             this.labelTopStatus.Text = "Project: (None) - Selected Script: (None)";
@@ -369,7 +366,7 @@ namespace Obviren
             // 
             // panelProject
             // 
-            this.panelProject.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.panelProject.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(120)))), ((int)(((byte)(120)))), ((int)(((byte)(120)))));
             this.panelProject.Controls.Add(this.panelCellEdit);
             this.panelProject.Controls.Add(this.panelHeader);
             this.panelProject.Controls.Add(this.dataGridViewProject);
@@ -379,7 +376,6 @@ namespace Obviren
             this.panelProject.Controls.Add(this.buttonScriptImport);
             this.panelProject.Controls.Add(this.buttonProjectRecordShortcut);
             this.panelProject.Controls.Add(this.buttonOpenProjectFolder);
-            this.panelProject.ForeColor = System.Drawing.Color.White;
             this.panelProject.Location = new System.Drawing.Point(6, 6);
             this.panelProject.Name = "panelProject";
             this.panelProject.Size = new System.Drawing.Size(418, 352);
@@ -388,12 +384,11 @@ namespace Obviren
             // 
             // panelCellEdit
             // 
-            this.panelCellEdit.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.panelCellEdit.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(120)))), ((int)(((byte)(120)))), ((int)(((byte)(120)))));
             this.panelCellEdit.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panelCellEdit.Controls.Add(this.labelCellEditTitle);
             this.panelCellEdit.Controls.Add(this.textBoxCellEdit);
             this.panelCellEdit.Controls.Add(this.buttonCellEditConfirm);
-            this.panelCellEdit.ForeColor = System.Drawing.Color.White;
             this.panelCellEdit.Location = new System.Drawing.Point(110, 100);
             this.panelCellEdit.Name = "panelCellEdit";
             this.panelCellEdit.Size = new System.Drawing.Size(200, 60);
@@ -406,7 +401,6 @@ namespace Obviren
             // labelCellEditTitle
             // 
             this.labelCellEditTitle.AutoSize = true;
-            this.labelCellEditTitle.ForeColor = System.Drawing.Color.White;
             this.labelCellEditTitle.Location = new System.Drawing.Point(4, 4);
             this.labelCellEditTitle.Name = "labelCellEditTitle";
             this.labelCellEditTitle.Size = new System.Drawing.Size(35, 13);
@@ -424,21 +418,17 @@ namespace Obviren
             // 
             // buttonCellEditConfirm
             // 
-            this.buttonCellEditConfirm.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
-            this.buttonCellEditConfirm.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonCellEditConfirm.ForeColor = System.Drawing.Color.White;
             this.buttonCellEditConfirm.Location = new System.Drawing.Point(148, 24);
             this.buttonCellEditConfirm.Name = "buttonCellEditConfirm";
             this.buttonCellEditConfirm.Size = new System.Drawing.Size(44, 25);
             this.buttonCellEditConfirm.TabIndex = 2;
             this.buttonCellEditConfirm.Text = "OK";
-            this.buttonCellEditConfirm.UseVisualStyleBackColor = false;
+            this.buttonCellEditConfirm.UseVisualStyleBackColor = true;
             this.buttonCellEditConfirm.Click += new System.EventHandler(this.buttonCellEditConfirm_Click);
             // 
             // panelHeader
             // 
-            this.panelHeader.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-            this.panelHeader.ForeColor = System.Drawing.Color.White;
+            this.panelHeader.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(120)))), ((int)(((byte)(120)))), ((int)(((byte)(120)))));
             this.panelHeader.Location = new System.Drawing.Point(8, 26);
             this.panelHeader.Name = "panelHeader";
             this.panelHeader.Size = new System.Drawing.Size(402, 20);
@@ -513,90 +503,71 @@ namespace Obviren
             // 
             // buttonScriptMoveUp
             // 
-            this.buttonScriptMoveUp.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
-            this.buttonScriptMoveUp.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonScriptMoveUp.ForeColor = System.Drawing.Color.White;
             this.buttonScriptMoveUp.Location = new System.Drawing.Point(8, 292);
             this.buttonScriptMoveUp.Name = "buttonScriptMoveUp";
             this.buttonScriptMoveUp.Size = new System.Drawing.Size(60, 25);
             this.buttonScriptMoveUp.TabIndex = 2;
             this.buttonScriptMoveUp.Text = "Up";
-            this.buttonScriptMoveUp.UseVisualStyleBackColor = false;
+            this.buttonScriptMoveUp.UseVisualStyleBackColor = true;
             this.buttonScriptMoveUp.Click += new System.EventHandler(this.buttonScriptMoveUp_Click);
             // 
             // buttonScriptMoveDown
             // 
-            this.buttonScriptMoveDown.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
-            this.buttonScriptMoveDown.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonScriptMoveDown.ForeColor = System.Drawing.Color.White;
             this.buttonScriptMoveDown.Location = new System.Drawing.Point(74, 292);
             this.buttonScriptMoveDown.Name = "buttonScriptMoveDown";
             this.buttonScriptMoveDown.Size = new System.Drawing.Size(60, 25);
             this.buttonScriptMoveDown.TabIndex = 3;
             this.buttonScriptMoveDown.Text = "Down";
-            this.buttonScriptMoveDown.UseVisualStyleBackColor = false;
+            this.buttonScriptMoveDown.UseVisualStyleBackColor = true;
             this.buttonScriptMoveDown.Click += new System.EventHandler(this.buttonScriptMoveDown_Click);
             // 
             // buttonRemoveScript
             // 
-            this.buttonRemoveScript.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
-            this.buttonRemoveScript.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonRemoveScript.ForeColor = System.Drawing.Color.White;
             this.buttonRemoveScript.Location = new System.Drawing.Point(140, 292);
             this.buttonRemoveScript.Name = "buttonRemoveScript";
             this.buttonRemoveScript.Size = new System.Drawing.Size(75, 25);
             this.buttonRemoveScript.TabIndex = 4;
             this.buttonRemoveScript.Text = "Remove";
-            this.buttonRemoveScript.UseVisualStyleBackColor = false;
+            this.buttonRemoveScript.UseVisualStyleBackColor = true;
             this.buttonRemoveScript.Click += new System.EventHandler(this.buttonRemoveScript_Click);
             // 
             // buttonScriptImport
             // 
-            this.buttonScriptImport.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
-            this.buttonScriptImport.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonScriptImport.ForeColor = System.Drawing.Color.White;
             this.buttonScriptImport.Location = new System.Drawing.Point(221, 292);
             this.buttonScriptImport.Name = "buttonScriptImport";
             this.buttonScriptImport.Size = new System.Drawing.Size(75, 25);
             this.buttonScriptImport.TabIndex = 5;
             this.buttonScriptImport.Text = "Import";
-            this.buttonScriptImport.UseVisualStyleBackColor = false;
+            this.buttonScriptImport.UseVisualStyleBackColor = true;
             this.buttonScriptImport.Click += new System.EventHandler(this.buttonScriptImport_Click);
             // 
             // buttonProjectRecordShortcut
             // 
-            this.buttonProjectRecordShortcut.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
-            this.buttonProjectRecordShortcut.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonProjectRecordShortcut.ForeColor = System.Drawing.Color.White;
             this.buttonProjectRecordShortcut.Location = new System.Drawing.Point(302, 292);
             this.buttonProjectRecordShortcut.Name = "buttonProjectRecordShortcut";
             this.buttonProjectRecordShortcut.Size = new System.Drawing.Size(108, 25);
             this.buttonProjectRecordShortcut.TabIndex = 6;
             this.buttonProjectRecordShortcut.Text = "Record New";
-            this.buttonProjectRecordShortcut.UseVisualStyleBackColor = false;
+            this.buttonProjectRecordShortcut.UseVisualStyleBackColor = true;
             this.buttonProjectRecordShortcut.Click += new System.EventHandler(this.buttonProjectRecordShortcut_Click);
             // 
             // buttonOpenProjectFolder
             // 
-            this.buttonOpenProjectFolder.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
             this.buttonOpenProjectFolder.Enabled = false;
-            this.buttonOpenProjectFolder.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonOpenProjectFolder.ForeColor = System.Drawing.Color.White;
             this.buttonOpenProjectFolder.Location = new System.Drawing.Point(8, 321);
             this.buttonOpenProjectFolder.Name = "buttonOpenProjectFolder";
             this.buttonOpenProjectFolder.Size = new System.Drawing.Size(140, 25);
             this.buttonOpenProjectFolder.TabIndex = 7;
             this.buttonOpenProjectFolder.Text = "Open Project Folder";
-            this.buttonOpenProjectFolder.UseVisualStyleBackColor = false;
+            this.buttonOpenProjectFolder.UseVisualStyleBackColor = true;
             this.buttonOpenProjectFolder.Click += new System.EventHandler(this.buttonOpenProjectFolder_Click);
             // 
             // panelSelectedScript2
             // 
-            this.panelSelectedScript2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.panelSelectedScript2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(120)))), ((int)(((byte)(120)))), ((int)(((byte)(120)))));
             this.panelSelectedScript2.Controls.Add(this.textBoxSelecedScriptInfo2);
             this.panelSelectedScript2.Controls.Add(this.buttonScriptInfoOpenFolder2);
             this.panelSelectedScript2.Controls.Add(this.buttonScriptExternalEdit);
-            this.panelSelectedScript2.ForeColor = System.Drawing.Color.White;
             this.panelSelectedScript2.Location = new System.Drawing.Point(430, 6);
             this.panelSelectedScript2.Name = "panelSelectedScript2";
             this.panelSelectedScript2.Size = new System.Drawing.Size(292, 184);
@@ -615,39 +586,32 @@ namespace Obviren
             // 
             // buttonScriptInfoOpenFolder2
             // 
-            this.buttonScriptInfoOpenFolder2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
-            this.buttonScriptInfoOpenFolder2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonScriptInfoOpenFolder2.ForeColor = System.Drawing.Color.White;
             this.buttonScriptInfoOpenFolder2.Location = new System.Drawing.Point(8, 152);
             this.buttonScriptInfoOpenFolder2.Name = "buttonScriptInfoOpenFolder2";
             this.buttonScriptInfoOpenFolder2.Size = new System.Drawing.Size(100, 25);
             this.buttonScriptInfoOpenFolder2.TabIndex = 1;
             this.buttonScriptInfoOpenFolder2.Text = "Open Folder";
-            this.buttonScriptInfoOpenFolder2.UseVisualStyleBackColor = false;
+            this.buttonScriptInfoOpenFolder2.UseVisualStyleBackColor = true;
             this.buttonScriptInfoOpenFolder2.Click += new System.EventHandler(this.buttonScriptInfoOpenFolder2_Click);
             // 
             // buttonScriptExternalEdit
             // 
-            this.buttonScriptExternalEdit.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
-            this.buttonScriptExternalEdit.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonScriptExternalEdit.ForeColor = System.Drawing.Color.White;
             this.buttonScriptExternalEdit.Location = new System.Drawing.Point(114, 152);
             this.buttonScriptExternalEdit.Name = "buttonScriptExternalEdit";
             this.buttonScriptExternalEdit.Size = new System.Drawing.Size(75, 25);
             this.buttonScriptExternalEdit.TabIndex = 2;
             this.buttonScriptExternalEdit.Text = "Edit";
-            this.buttonScriptExternalEdit.UseVisualStyleBackColor = false;
+            this.buttonScriptExternalEdit.UseVisualStyleBackColor = true;
             this.buttonScriptExternalEdit.Click += new System.EventHandler(this.buttonScriptExternalEdit_Click);
             // 
             // panelPlay
             // 
-            this.panelPlay.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.panelPlay.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(120)))), ((int)(((byte)(120)))), ((int)(((byte)(120)))));
             this.panelPlay.Controls.Add(this.buttonScriptPlay);
             this.panelPlay.Controls.Add(this.buttonScriptPause);
             this.panelPlay.Controls.Add(this.buttonScriptStop);
             this.panelPlay.Controls.Add(this.checkBoxPlayKeystrokes);
             this.panelPlay.Controls.Add(this.checkBoxPlayMouseActivity);
-            this.panelPlay.ForeColor = System.Drawing.Color.White;
             this.panelPlay.Location = new System.Drawing.Point(430, 196);
             this.panelPlay.Name = "panelPlay";
             this.panelPlay.Size = new System.Drawing.Size(292, 162);
@@ -656,43 +620,34 @@ namespace Obviren
             // 
             // buttonScriptPlay
             // 
-            this.buttonScriptPlay.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
-            this.buttonScriptPlay.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonScriptPlay.ForeColor = System.Drawing.Color.White;
             this.buttonScriptPlay.Location = new System.Drawing.Point(8, 28);
             this.buttonScriptPlay.Name = "buttonScriptPlay";
             this.buttonScriptPlay.Size = new System.Drawing.Size(80, 25);
             this.buttonScriptPlay.TabIndex = 0;
             this.buttonScriptPlay.Text = "Play";
-            this.buttonScriptPlay.UseVisualStyleBackColor = false;
+            this.buttonScriptPlay.UseVisualStyleBackColor = true;
             this.buttonScriptPlay.Click += new System.EventHandler(this.buttonScriptPlay_Click);
             // 
             // buttonScriptPause
             // 
-            this.buttonScriptPause.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
             this.buttonScriptPause.Enabled = false;
-            this.buttonScriptPause.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonScriptPause.ForeColor = System.Drawing.Color.White;
             this.buttonScriptPause.Location = new System.Drawing.Point(94, 28);
             this.buttonScriptPause.Name = "buttonScriptPause";
             this.buttonScriptPause.Size = new System.Drawing.Size(80, 25);
             this.buttonScriptPause.TabIndex = 1;
             this.buttonScriptPause.Text = "Pause";
-            this.buttonScriptPause.UseVisualStyleBackColor = false;
+            this.buttonScriptPause.UseVisualStyleBackColor = true;
             this.buttonScriptPause.Click += new System.EventHandler(this.buttonScriptPause_Click);
             // 
             // buttonScriptStop
             // 
-            this.buttonScriptStop.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
             this.buttonScriptStop.Enabled = false;
-            this.buttonScriptStop.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonScriptStop.ForeColor = System.Drawing.Color.White;
             this.buttonScriptStop.Location = new System.Drawing.Point(180, 28);
             this.buttonScriptStop.Name = "buttonScriptStop";
             this.buttonScriptStop.Size = new System.Drawing.Size(80, 25);
             this.buttonScriptStop.TabIndex = 2;
             this.buttonScriptStop.Text = "Stop";
-            this.buttonScriptStop.UseVisualStyleBackColor = false;
+            this.buttonScriptStop.UseVisualStyleBackColor = true;
             this.buttonScriptStop.Click += new System.EventHandler(this.buttonScriptStop_Click_1);
             // 
             // checkBoxPlayKeystrokes
@@ -735,7 +690,7 @@ namespace Obviren
             // 
             // panelRecord
             // 
-            this.panelRecord.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.panelRecord.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(120)))), ((int)(((byte)(120)))), ((int)(((byte)(120)))));
             this.panelRecord.Controls.Add(this.buttonRecordStart);
             this.panelRecord.Controls.Add(this.buttonRecordPause);
             this.panelRecord.Controls.Add(this.buttonRecordStop);
@@ -745,7 +700,6 @@ namespace Obviren
             this.panelRecord.Controls.Add(this.textBoxRecordCountdown);
             this.panelRecord.Controls.Add(this.labelRecorderTip);
             this.panelRecord.Controls.Add(this.labelScriptMouseLoc);
-            this.panelRecord.ForeColor = System.Drawing.Color.White;
             this.panelRecord.Location = new System.Drawing.Point(6, 6);
             this.panelRecord.Name = "panelRecord";
             this.panelRecord.Size = new System.Drawing.Size(418, 210);
@@ -754,43 +708,34 @@ namespace Obviren
             // 
             // buttonRecordStart
             // 
-            this.buttonRecordStart.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
-            this.buttonRecordStart.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonRecordStart.ForeColor = System.Drawing.Color.White;
             this.buttonRecordStart.Location = new System.Drawing.Point(8, 28);
             this.buttonRecordStart.Name = "buttonRecordStart";
             this.buttonRecordStart.Size = new System.Drawing.Size(80, 25);
             this.buttonRecordStart.TabIndex = 0;
             this.buttonRecordStart.Text = "Record";
-            this.buttonRecordStart.UseVisualStyleBackColor = false;
+            this.buttonRecordStart.UseVisualStyleBackColor = true;
             this.buttonRecordStart.Click += new System.EventHandler(this.buttonRecord_Click_1);
             // 
             // buttonRecordPause
             // 
-            this.buttonRecordPause.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
             this.buttonRecordPause.Enabled = false;
-            this.buttonRecordPause.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonRecordPause.ForeColor = System.Drawing.Color.White;
             this.buttonRecordPause.Location = new System.Drawing.Point(94, 28);
             this.buttonRecordPause.Name = "buttonRecordPause";
             this.buttonRecordPause.Size = new System.Drawing.Size(80, 25);
             this.buttonRecordPause.TabIndex = 1;
             this.buttonRecordPause.Text = "Pause";
-            this.buttonRecordPause.UseVisualStyleBackColor = false;
+            this.buttonRecordPause.UseVisualStyleBackColor = true;
             this.buttonRecordPause.Click += new System.EventHandler(this.buttonPause_Click);
             // 
             // buttonRecordStop
             // 
-            this.buttonRecordStop.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
             this.buttonRecordStop.Enabled = false;
-            this.buttonRecordStop.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonRecordStop.ForeColor = System.Drawing.Color.White;
             this.buttonRecordStop.Location = new System.Drawing.Point(180, 28);
             this.buttonRecordStop.Name = "buttonRecordStop";
             this.buttonRecordStop.Size = new System.Drawing.Size(80, 25);
             this.buttonRecordStop.TabIndex = 2;
             this.buttonRecordStop.Text = "Stop";
-            this.buttonRecordStop.UseVisualStyleBackColor = false;
+            this.buttonRecordStop.UseVisualStyleBackColor = true;
             this.buttonRecordStop.Click += new System.EventHandler(this.buttonStop_Click);
             // 
             // checkBoxRecordKeystrokes
@@ -857,11 +802,10 @@ namespace Obviren
             // 
             // panelSelectedScript1
             // 
-            this.panelSelectedScript1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.panelSelectedScript1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(120)))), ((int)(((byte)(120)))), ((int)(((byte)(120)))));
             this.panelSelectedScript1.Controls.Add(this.textboxSelectedScriptInfo1);
             this.panelSelectedScript1.Controls.Add(this.buttonOpenScriptFolder1);
             this.panelSelectedScript1.Controls.Add(this.buttonExternalEdit1);
-            this.panelSelectedScript1.ForeColor = System.Drawing.Color.White;
             this.panelSelectedScript1.Location = new System.Drawing.Point(430, 6);
             this.panelSelectedScript1.Name = "panelSelectedScript1";
             this.panelSelectedScript1.Size = new System.Drawing.Size(292, 70);
@@ -878,28 +822,22 @@ namespace Obviren
             // 
             // buttonOpenScriptFolder1
             // 
-            this.buttonOpenScriptFolder1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
-            this.buttonOpenScriptFolder1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonOpenScriptFolder1.ForeColor = System.Drawing.Color.White;
             this.buttonOpenScriptFolder1.Location = new System.Drawing.Point(8, 37);
             this.buttonOpenScriptFolder1.Name = "buttonOpenScriptFolder1";
             this.buttonOpenScriptFolder1.Size = new System.Drawing.Size(100, 25);
             this.buttonOpenScriptFolder1.TabIndex = 1;
             this.buttonOpenScriptFolder1.Text = "Open Folder";
-            this.buttonOpenScriptFolder1.UseVisualStyleBackColor = false;
+            this.buttonOpenScriptFolder1.UseVisualStyleBackColor = true;
             this.buttonOpenScriptFolder1.Click += new System.EventHandler(this.OpenScriptFolder_Click);
             // 
             // buttonExternalEdit1
             // 
-            this.buttonExternalEdit1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
-            this.buttonExternalEdit1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonExternalEdit1.ForeColor = System.Drawing.Color.White;
             this.buttonExternalEdit1.Location = new System.Drawing.Point(114, 37);
             this.buttonExternalEdit1.Name = "buttonExternalEdit1";
             this.buttonExternalEdit1.Size = new System.Drawing.Size(75, 25);
             this.buttonExternalEdit1.TabIndex = 2;
             this.buttonExternalEdit1.Text = "Edit";
-            this.buttonExternalEdit1.UseVisualStyleBackColor = false;
+            this.buttonExternalEdit1.UseVisualStyleBackColor = true;
             this.buttonExternalEdit1.Click += new System.EventHandler(this.buttonExternalEdit1_Click);
             // 
             // tabPage3
@@ -916,7 +854,7 @@ namespace Obviren
             // 
             // panelGeneralSettings
             // 
-            this.panelGeneralSettings.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.panelGeneralSettings.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(120)))), ((int)(((byte)(120)))), ((int)(((byte)(120)))));
             this.panelGeneralSettings.Controls.Add(this.checkBoxShowPlayRecordStatusBar);
             this.panelGeneralSettings.Controls.Add(this.checkBoxShowConsole);
             this.panelGeneralSettings.Controls.Add(this.checkBoxAutoSaveProj);
@@ -924,7 +862,6 @@ namespace Obviren
             this.panelGeneralSettings.Controls.Add(this.checkBoxMinOnPlay);
             this.panelGeneralSettings.Controls.Add(this.labelThemePick);
             this.panelGeneralSettings.Controls.Add(this.comboBoxThemePick);
-            this.panelGeneralSettings.ForeColor = System.Drawing.Color.White;
             this.panelGeneralSettings.Location = new System.Drawing.Point(6, 6);
             this.panelGeneralSettings.Name = "panelGeneralSettings";
             this.panelGeneralSettings.Size = new System.Drawing.Size(350, 190);
@@ -1017,7 +954,7 @@ namespace Obviren
             // 
             // panelGlobalKeybinds
             // 
-            this.panelGlobalKeybinds.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.panelGlobalKeybinds.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(120)))), ((int)(((byte)(120)))), ((int)(((byte)(120)))));
             this.panelGlobalKeybinds.Controls.Add(this.labelRecordKey);
             this.panelGlobalKeybinds.Controls.Add(this.textBoxSetGlobalRecordKey);
             this.panelGlobalKeybinds.Controls.Add(this.labelPauseKey);
@@ -1026,7 +963,6 @@ namespace Obviren
             this.panelGlobalKeybinds.Controls.Add(this.textBoxSetGlobalStopKey);
             this.panelGlobalKeybinds.Controls.Add(this.labelPlayPauseKey);
             this.panelGlobalKeybinds.Controls.Add(this.textBoxSetGlobalPlayPauseKey);
-            this.panelGlobalKeybinds.ForeColor = System.Drawing.Color.White;
             this.panelGlobalKeybinds.Location = new System.Drawing.Point(362, 6);
             this.panelGlobalKeybinds.Name = "panelGlobalKeybinds";
             this.panelGlobalKeybinds.Size = new System.Drawing.Size(360, 142);
@@ -1118,12 +1054,11 @@ namespace Obviren
             // 
             // panelAutoitConvert
             // 
-            this.panelAutoitConvert.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.panelAutoitConvert.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(120)))), ((int)(((byte)(120)))), ((int)(((byte)(120)))));
             this.panelAutoitConvert.Controls.Add(this.textBoxAutoItConvert);
             this.panelAutoitConvert.Controls.Add(this.buttonAutoitConvert);
             this.panelAutoitConvert.Controls.Add(this.buttonAutoitClear);
             this.panelAutoitConvert.Controls.Add(this.buttonAutoitCopy);
-            this.panelAutoitConvert.ForeColor = System.Drawing.Color.White;
             this.panelAutoitConvert.Location = new System.Drawing.Point(6, 6);
             this.panelAutoitConvert.Name = "panelAutoitConvert";
             this.panelAutoitConvert.Size = new System.Drawing.Size(716, 352);
@@ -1143,41 +1078,32 @@ namespace Obviren
             // 
             // buttonAutoitConvert
             // 
-            this.buttonAutoitConvert.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
-            this.buttonAutoitConvert.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonAutoitConvert.ForeColor = System.Drawing.Color.White;
             this.buttonAutoitConvert.Location = new System.Drawing.Point(8, 320);
             this.buttonAutoitConvert.Name = "buttonAutoitConvert";
             this.buttonAutoitConvert.Size = new System.Drawing.Size(80, 25);
             this.buttonAutoitConvert.TabIndex = 1;
             this.buttonAutoitConvert.Text = "Convert";
-            this.buttonAutoitConvert.UseVisualStyleBackColor = false;
+            this.buttonAutoitConvert.UseVisualStyleBackColor = true;
             this.buttonAutoitConvert.Click += new System.EventHandler(this.buttonAutoitConvert_Click);
             // 
             // buttonAutoitClear
             // 
-            this.buttonAutoitClear.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
-            this.buttonAutoitClear.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonAutoitClear.ForeColor = System.Drawing.Color.White;
             this.buttonAutoitClear.Location = new System.Drawing.Point(94, 320);
             this.buttonAutoitClear.Name = "buttonAutoitClear";
             this.buttonAutoitClear.Size = new System.Drawing.Size(80, 25);
             this.buttonAutoitClear.TabIndex = 2;
             this.buttonAutoitClear.Text = "Clear";
-            this.buttonAutoitClear.UseVisualStyleBackColor = false;
+            this.buttonAutoitClear.UseVisualStyleBackColor = true;
             this.buttonAutoitClear.Click += new System.EventHandler(this.buttonAutoitClear_Click);
             // 
             // buttonAutoitCopy
             // 
-            this.buttonAutoitCopy.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(90)))), ((int)(((byte)(90)))));
-            this.buttonAutoitCopy.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonAutoitCopy.ForeColor = System.Drawing.Color.White;
             this.buttonAutoitCopy.Location = new System.Drawing.Point(180, 320);
             this.buttonAutoitCopy.Name = "buttonAutoitCopy";
             this.buttonAutoitCopy.Size = new System.Drawing.Size(80, 25);
             this.buttonAutoitCopy.TabIndex = 3;
             this.buttonAutoitCopy.Text = "Copy";
-            this.buttonAutoitCopy.UseVisualStyleBackColor = false;
+            this.buttonAutoitCopy.UseVisualStyleBackColor = true;
             this.buttonAutoitCopy.Click += new System.EventHandler(this.buttonAutoitCopy_Click);
             // 
             // tabPage5
@@ -1194,11 +1120,10 @@ namespace Obviren
             // 
             // labelHelpTitle
             // 
-            this.labelHelpTitle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-            this.labelHelpTitle.ForeColor = System.Drawing.Color.White;
+            this.labelHelpTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.labelHelpTitle.Location = new System.Drawing.Point(6, 6);
             this.labelHelpTitle.Name = "labelHelpTitle";
-            this.labelHelpTitle.Padding = new System.Windows.Forms.Padding(4, 0, 0, 0);
+            this.labelHelpTitle.Padding = new System.Windows.Forms.Padding(2, 0, 0, 0);
             this.labelHelpTitle.Size = new System.Drawing.Size(716, 22);
             this.labelHelpTitle.TabIndex = 0;
             this.labelHelpTitle.Text = "Obviren Help - Script Format";

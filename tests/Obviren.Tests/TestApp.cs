@@ -60,6 +60,12 @@ namespace Obviren.Tests
             return Main;
         }
 
+        /// <summary>Opens a tab, as a person does before using what is on it.</summary>
+        public static void ShowTab(int index)
+        {
+            Ui(() => Main.tabControl1.SelectedIndex = index);
+        }
+
         public static void Ui(Action action)
         {
             Main.Invoke(action);
@@ -75,7 +81,7 @@ namespace Obviren.Tests
             Stopwatch sw = Stopwatch.StartNew();
             while (!condition())
             {
-                Assert.True(sw.ElapsedMilliseconds < ms, "timed out waiting");
+                Assert.True(sw.ElapsedMilliseconds < ms, "timed out waiting; the program printed:\n" + output);
                 Thread.Sleep(20);
             }
         }
@@ -140,6 +146,10 @@ namespace Obviren.Tests
         /// <summary>A click on a grid cell, raised through the grid's own event.</summary>
         public static void ClickCell(int row, int column, MouseButtons button)
         {
+            if (button == MouseButtons.Left)
+            {
+                Ui(() => Main.dataGridViewProject.CurrentCell = Main.dataGridViewProject.Rows[row].Cells[column]);
+            }
             Raise(Main.dataGridViewProject, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(column, row, 1, 1, new MouseEventArgs(button, 1, 1, 1, 0)));
         }
 
@@ -153,7 +163,7 @@ namespace Obviren.Tests
             Main.BeginInvoke(action);
             Form dialog = null;
             WaitFor(() => (dialog = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f) && f.Modal && f.Visible))) != null);
-            dialog.Invoke((MethodInvoker)(() => answer(dialog)));
+            dialog.BeginInvoke((MethodInvoker)(() => answer(dialog)));
         }
 
         /// <summary>Answers a message box with the given button.</summary>
