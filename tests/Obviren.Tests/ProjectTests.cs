@@ -51,7 +51,6 @@ namespace Obviren.Tests
         public void NewProjectMakesAFileBesideTheExeAndEnablesTheOptions()
         {
             Start();
-            ShowTab(0);
             NewProject();
             Project project = AppState.CurrentProject;
             Assert.Equal(AppDomain.CurrentDomain.BaseDirectory, project.Filepath);
@@ -80,7 +79,6 @@ namespace Obviren.Tests
         public void ImportReadsTheHeader(string text, string name, string hotkey, string loops)
         {
             Start();
-            ShowTab(0);
             NewProject();
             Script script = Import(text);
             Assert.Equal(new[] { hotkey, name, "00:00:02", loops }, new[] { Cell(0, 0), Cell(0, 1), Cell(0, 2), Cell(0, 3) });
@@ -91,7 +89,6 @@ namespace Obviren.Tests
         public void SaveProjectWritesEveryScriptAndSaysSoWhenThereIsNone()
         {
             Start();
-            ShowTab(0);
             NewProject();
             Ui(() => Main.toolStripMenuItemSaveProject.PerformClick());
             Assert.Contains("No scripts exist", ConsoleText);
@@ -110,7 +107,6 @@ namespace Obviren.Tests
         public void SaveProjectAsThenOpenProjectListsItsScripts()
         {
             Start();
-            ShowTab(0);
             NewProject();
             Import("#First##1\nsleep 3000\n");
             string path = Path.Combine(folder, "saved.ATA");
@@ -132,7 +128,6 @@ namespace Obviren.Tests
         public void SaveSelectedScriptAsWritesTheScriptsText()
         {
             Start();
-            ShowTab(0);
             NewProject();
             Script script = Import("#First##1\nsleep 10\nkeydown A 1\n");
             ClickCell(0, 1, MouseButtons.Left);
@@ -145,7 +140,6 @@ namespace Obviren.Tests
         public void AClickSelectsAScriptAndFillsTheSelectedScriptBoxes()
         {
             Start();
-            ShowTab(0);
             NewProject();
             Import("#First##1\nsleep 10\n");
             Script second = Import("#Second#F7#2\nsleep 1000\n");
@@ -172,7 +166,6 @@ namespace Obviren.Tests
         public void EditingNameAndLoopsRewritesTheHeader()
         {
             Start();
-            ShowTab(0);
             NewProject();
             Script script = Import("#First##1\nsleep 10\n");
             EditCell(1, new string('n', 30));
@@ -190,7 +183,6 @@ namespace Obviren.Tests
         public void UpDownReorderAndRemoveAsksThenRemoves()
         {
             Start();
-            ShowTab(0);
             NewProject();
             Script first = Import("#First##1\nsleep 10\n");
             Script second = Import("#Second##1\nsleep 10\n");
@@ -213,7 +205,6 @@ namespace Obviren.Tests
         public void ProjectOptionsAreSetAndAutosaveSavesOnItsTimer()
         {
             Start();
-            ShowTab(0);
             NewProject();
             Import("#First##1\nsleep 10\n");
             Ui(() =>
@@ -279,7 +270,6 @@ namespace Obviren.Tests
         public void RecordingHeaderCombinesNeighbouringSleeps()
         {
             Start();
-            ShowTab(0);
             NewProject();
             Script script = Import("#First##1\nsleep 10\n");
             script.CodeTxt = "sleep 10\nsleep 20\nkeydown A 1\nsleep 0\n\nsleep 5\nsleep random 1 2\nsleep 7";
@@ -291,7 +281,6 @@ namespace Obviren.Tests
         public void AProjectSurvivesTheXmlRoundTrip()
         {
             Start();
-            ShowTab(0);
             NewProject();
             Script script = Import("#First#F3#5\nsleep 10\nmousemove 1 2\n");
             AppState.CurrentProject.AutoSave = true;

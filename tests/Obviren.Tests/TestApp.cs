@@ -24,6 +24,7 @@ namespace Obviren.Tests
         static TestApp()
         {
             Console.SetOut(TextWriter.Synchronized(output));
+            File.Delete(SettingsPath);
         }
 
         public static string SettingsPath
@@ -39,7 +40,17 @@ namespace Obviren.Tests
             if (Main == null || Main.IsDisposed)
             {
                 FormMain previous = Forms.FormMain;
-                Thread thread = new Thread(() => Application.Run(new FormMain()));
+                Thread thread = new Thread(() =>
+                {
+                    try
+                    {
+                        Application.Run(new FormMain());
+                    }
+                    catch (Exception e)
+                    {
+                        System.Console.WriteLine(e);
+                    }
+                });
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.IsBackground = true;
                 thread.Start();
@@ -47,6 +58,10 @@ namespace Obviren.Tests
                 Main = Forms.FormMain;
                 WaitFor(() => Ui(() => Main.textBoxMain.Text).Contains("Basic tips"));
             }
+            // what a failed test left running
+            AppState.RecordStop = AppState.RecordIsRecording;
+            AppState.PlayerStop = AppState.PlayerIsPlaying;
+            WaitFor(() => !AppState.RecordIsRecording && !AppState.PlayerIsPlaying);
             Ui(() =>
             {
                 AppState.CurrentProject = null;
@@ -54,6 +69,7 @@ namespace Obviren.Tests
                 AppState.PlayingScript = null;
                 AppState.DGVSELECTEDINDEX = -1;
                 Main.dataGridViewProject.Rows.Clear();
+                Main.tabControl1.SelectedIndex = 0;
             });
             MarkConsole();
             Thread.Sleep(450); // the hotkey debounce
