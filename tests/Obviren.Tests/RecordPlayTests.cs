@@ -23,8 +23,10 @@ namespace Obviren.Tests
             WaitFor(() => Ui(() => Main.buttonRecordStart.Text) == "Recording");
             during();
             Thread.Sleep(100);
+            MarkConsole();
             Ui(() => Main.buttonRecordStop.PerformClick());
-            WaitFor(() => AppState.CurrentProject.Scripts.Count == 1 && Ui(() => Main.buttonRecordStart.Enabled));
+            // the recording thread's last line: nothing is left to draw when a test goes on
+            WaitFor(() => ConsoleText.Contains("Scripts: 1."));
             return File.ReadAllLines(AppState.CurrentProject.Scripts[0].FullPath);
         }
 
@@ -32,10 +34,10 @@ namespace Obviren.Tests
         static string Play(System.Action start)
         {
             TakeOutput();
+            MarkConsole();
             Ui(start);
-            string printed = "";
-            WaitFor(() => (printed += TakeOutput()).Contains("Script stopped:"));
-            WaitFor(() => !AppState.PlayerIsPlaying);
+            WaitFor(() => ConsoleText.Contains("Script stopped:") && !AppState.PlayerIsPlaying);
+            string printed = TakeOutput();
             return string.Concat(Regex.Matches(printed, "^AutoItX.*$", RegexOptions.Multiline).Cast<Match>().Select(m => m.Value.TrimEnd('\r') + "\n"));
         }
 
