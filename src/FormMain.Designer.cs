@@ -1156,7 +1156,6 @@ namespace Obviren
     "\r\n" +
     "Mouse lines play only when Play Mouse Activity is checked,\r\n" +
     "key lines only when Play Keystrokes is checked.\r\n" +
-    "End the file with a line break: the last line is not played.\r\n" +
     "\r\n" +
     "Project tab: right click a script\'s Hotkey, Name or Loops cell\r\n" +
     "to change it, click Play to run it.";

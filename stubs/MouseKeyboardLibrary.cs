@@ -8,13 +8,9 @@ using System.Windows.Forms;
 
 namespace MouseKeyboardLibrary
 {
-    public class MouseHook : IMessageFilter
+    /// <summary>A hook: a message filter that Start adds and Stop removes.</summary>
+    public abstract class Hook : IMessageFilter
     {
-        public event MouseEventHandler MouseMove;
-        public event MouseEventHandler MouseDown;
-        public event MouseEventHandler MouseUp;
-        public event MouseEventHandler MouseWheel;
-
         public void Start()
         {
             Application.AddMessageFilter(this);
@@ -25,7 +21,17 @@ namespace MouseKeyboardLibrary
             Application.RemoveMessageFilter(this);
         }
 
-        public bool PreFilterMessage(ref Message m)
+        public abstract bool PreFilterMessage(ref Message m);
+    }
+
+    public class MouseHook : Hook
+    {
+        public event MouseEventHandler MouseMove;
+        public event MouseEventHandler MouseDown;
+        public event MouseEventHandler MouseUp;
+        public event MouseEventHandler MouseWheel;
+
+        public override bool PreFilterMessage(ref Message m)
         {
             switch (m.Msg)
             {
@@ -51,23 +57,13 @@ namespace MouseKeyboardLibrary
         }
     }
 
-    public class KeyboardHook : IMessageFilter
+    public class KeyboardHook : Hook
     {
         public event KeyEventHandler KeyDown;
         public event KeyEventHandler KeyUp;
         public event KeyPressEventHandler KeyPress;
 
-        public void Start()
-        {
-            Application.AddMessageFilter(this);
-        }
-
-        public void Stop()
-        {
-            Application.RemoveMessageFilter(this);
-        }
-
-        public bool PreFilterMessage(ref Message m)
+        public override bool PreFilterMessage(ref Message m)
         {
             switch (m.Msg)
             {

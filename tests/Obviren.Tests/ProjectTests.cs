@@ -267,7 +267,7 @@ namespace Obviren.Tests
         }
 
         [Fact]
-        public void RecordingHeaderCombinesNeighbouringSleeps()
+        public void TheHeaderIsRewrittenAndNeighbouringSleepsCombined()
         {
             Start();
             NewProject();
