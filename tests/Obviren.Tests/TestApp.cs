@@ -19,11 +19,13 @@ namespace Obviren.Tests
     public static class TestApp
     {
         static readonly StringWriter output = new StringWriter();
+        // a synchronized writer locks itself: reading under the same lock sees whole lines
+        static readonly TextWriter writer = TextWriter.Synchronized(output);
         public static FormMain Main;
 
         static TestApp()
         {
-            Console.SetOut(TextWriter.Synchronized(output));
+            Console.SetOut(writer);
             File.Delete(SettingsPath);
         }
 
@@ -97,7 +99,13 @@ namespace Obviren.Tests
             Stopwatch sw = Stopwatch.StartNew();
             while (!condition())
             {
-                Assert.True(sw.ElapsedMilliseconds < ms, "timed out waiting; the program printed:\n" + output);
+                if (sw.ElapsedMilliseconds > ms)
+                {
+                    lock (writer)
+                    {
+                        Assert.True(false, "timed out waiting; the program printed:\n" + output);
+                    }
+                }
                 Thread.Sleep(20);
             }
         }
@@ -118,7 +126,7 @@ namespace Obviren.Tests
         /// <summary>What the program wrote on standard output since the last call.</summary>
         public static string TakeOutput()
         {
-            lock (output)
+            lock (writer)
             {
                 string text = output.ToString();
                 output.GetStringBuilder().Clear();
