@@ -145,12 +145,7 @@ namespace Obviren.Tests
             Start();
             foreach (Point point in new[] { new Point(123, 45), new Point(300, 200) })
             {
-                Ui(() => Cursor.Position = point);
-                Ui(() =>
-                {
-                    Message m = Message.Create(Main.Handle, 0x200, System.IntPtr.Zero, System.IntPtr.Zero);
-                    Application.FilterMessage(ref m);
-                });
+                MoveMouse(point);
                 Assert.Equal("Mouse: X=" + point.X + ", y=" + point.Y, Ui(() => Main.labelScriptMouseLoc.Text));
             }
         }
@@ -246,12 +241,7 @@ namespace Obviren.Tests
             Answer(() => Main.exitToolStripMenuItem.PerformClick(), Choose(DialogResult.Cancel));
             Thread.Sleep(200);
             Assert.False(Main.IsDisposed);
-            Ui(() => Cursor.Position = new Point(77, 88));
-            Ui(() =>
-            {
-                Message m = Message.Create(Main.Handle, 0x200, System.IntPtr.Zero, System.IntPtr.Zero);
-                Application.FilterMessage(ref m);
-            });
+            MoveMouse(new Point(77, 88));
             Assert.Equal("Mouse: X=77, y=88", Ui(() => Main.labelScriptMouseLoc.Text));
         }
     }

@@ -154,6 +154,13 @@ namespace Obviren.Tests
 
         public static void KeyUp(Keys key) { Send(0x101, (IntPtr)(int)key); }
 
+        /// <summary>A pointer move to the given screen position, as the hooks see it.</summary>
+        public static void MoveMouse(System.Drawing.Point position)
+        {
+            Ui(() => Cursor.Position = position);
+            Send(0x200, IntPtr.Zero);
+        }
+
         /// <summary>A left or right click as the hooks see it.</summary>
         public static void Click(MouseButtons button)
         {
