@@ -36,7 +36,10 @@ namespace Obviren.Tests
             TakeOutput();
             MarkConsole();
             Ui(start);
-            WaitFor(() => ConsoleText.Contains("Script stopped:") && !AppState.PlayerIsPlaying);
+            // the play thread has ended, and the window has drawn what it queued: a message box
+            // opened next from a worker thread would otherwise pump the window's X events too
+            WaitFor(() => ConsoleText.Contains("Script stopped:") && AppState.CurrentProject.Scripts.All(s => !s.uthread.thread.IsAlive));
+            Ui(() => { });
             string printed = TakeOutput();
             return string.Concat(Regex.Matches(printed, "^AutoItX.*$", RegexOptions.Multiline).Cast<Match>().Select(m => m.Value.TrimEnd('\r') + "\n"));
         }
