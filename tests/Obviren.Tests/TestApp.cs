@@ -39,7 +39,8 @@ namespace Obviren.Tests
         /// </summary>
         public static FormMain Start()
         {
-            if (Main == null || Main.IsDisposed)
+            bool running = Main != null && !Main.IsDisposed;
+            if (!running)
             {
                 FormMain previous = Forms.FormMain;
                 Thread thread = new Thread(() =>
@@ -72,6 +73,13 @@ namespace Obviren.Tests
                 AppState.DGVSELECTEDINDEX = -1;
                 Main.dataGridViewProject.Rows.Clear();
                 Main.tabControl1.SelectedIndex = 0;
+                if (running)
+                {
+                    // the settings a failed test may have left changed; a new start keeps what it loaded
+                    Main.checkBoxPlayKeystrokes.Checked = Main.checkBoxPlayMouseActivity.Checked = true;
+                    Main.checkBoxRecordKeystrokes.Checked = Main.checkBoxRecordMouseActivity.Checked = true;
+                    Main.checkBoxShowPlayRecordStatusBar.Checked = true;
+                }
             });
             MarkConsole();
             Thread.Sleep(450); // the hotkey debounce
