@@ -67,7 +67,8 @@ namespace Obviren
                 }
                 // The pause and stop hotkeys fall through to here and are then dropped by
                 // MatchesGlobalHotkey, so they are not recorded either.
-                if (isKeyDown && AppState.MainSettings.RecordKeystrokes )
+                // While paused no keydown is written; its keyup then is not written either.
+                if (isKeyDown && AppState.MainSettings.RecordKeystrokes && !AppState.RecordIsPaused)
                 {
                     if (MatchesGlobalHotkey(keyCode)) return; //cancel because of global hotkeys issue
 
@@ -77,8 +78,7 @@ namespace Obviren
                     if (KeyDownHookUid.FindAll(x => x.Key == keyCode).Count() == 0)
                     {
                         string rec = "keydown " + keyCode + " " + kk.UID;
-                        RecordWriter.WriteLine(rec);
-                        AllCodeText += WriteLineScript(rec);
+                        RecordLine(rec);
                         KeyDownHookUid.Add(new KeyValuePair<string, string>(kk.HookKey, kk.UID));
                         // Tells the recording loop to write a sleep line right after this key
                         // line, so the gap before the next event is kept at its real length.
@@ -106,8 +106,7 @@ namespace Obviren
                     if (addit )
                     {
                         string rec = "keyup " + kk.HookKey.ToString() + " " + kk.UID;
-                        RecordWriter.WriteLine(rec);
-                        AllCodeText += WriteLineScript(rec);
+                        RecordLine(rec);
                         // Removes every entry for this key, so the next press of the key is
                         // written again as a new keydown.
                         KeyDownHookUid.RemoveAll(x => x.Key == remove.Key);
@@ -341,8 +340,7 @@ namespace Obviren
         {
             int sleepms = (int)swAllRecordSleepTemp.ElapsedMilliseconds;
             string slp = "sleep " + sleepms.ToString();
-            RecordWriter.WriteLine(slp);
-            AllCodeText += WriteLineScript(slp);
+            RecordLine(slp);
             swAllRecordSleepTemp.Reset(); swAllRecordSleepTemp.Start();
         }
 
@@ -485,7 +483,6 @@ namespace Obviren
                     StatusTSMI.Text = "Paused.. " + pausekeytext + stopkeytext;
                     AppState.OverlayText = StatusTSMI.Text;
                     UpdateOverlayText();
-                    ConsoleATA.WriteLine("Recording Resumed.");
                 });
                 Forms.FormMain.Invoke(mi);
             }
@@ -605,15 +602,13 @@ namespace Obviren
                     int sleepms = (int)swAllRecordSleepTemp.ElapsedMilliseconds;
 
                     string slp = "sleep " + sleepms.ToString();
-                    RecordWriter.WriteLine(slp);
-                    AllCodeText += WriteLineScript(slp);
+                    RecordLine(slp);
                     if (Control.MousePosition.X != mousepoint.X || Control.MousePosition.Y != mousepoint.Y)
                     {
                         if (AppState.MainSettings.RecordMouseActivity)
                         {
                             string mm = "mousemove " + Control.MousePosition.X.ToString() + ' ' + Control.MousePosition.Y.ToString();
-                            RecordWriter.WriteLine(mm);
-                            AllCodeText += WriteLineScript(mm);
+                            RecordLine(mm);
                         }
                         // The cursor position is tracked even when mouse recording is off, so
                         // turning it on during recording does not emit a stale jump.
@@ -629,8 +624,7 @@ namespace Obviren
 
                     int sleepms = (int)swAllRecordSleepTemp.ElapsedMilliseconds;
                     string slp = "sleep " + sleepms.ToString();
-                    RecordWriter.WriteLine(slp);
-                    AllCodeText += WriteLineScript(slp);
+                    RecordLine(slp);
                     swAllRecordSleepTemp.Reset(); swAllRecordSleepTemp.Start();
                     keyEventPending = false;
                     firsttime = false;
@@ -643,8 +637,7 @@ namespace Obviren
 
                     int sleepms = (int)swAllRecordSleepTemp.ElapsedMilliseconds;
                     string slp = "sleep " + sleepms.ToString();
-                    RecordWriter.WriteLine(slp);
-                    AllCodeText += WriteLineScript(slp);
+                    RecordLine(slp);
                     ConsoleATA.WriteLine("Recording stopped.  Script saved as " + newscriptfullfilepath + ".");
                     AppState.RecordIsStopped = true;
                     Action act = new Action(() =>
@@ -694,8 +687,8 @@ namespace Obviren
             script.CodeTxt = AllCodeText;
             AppState.CurrentProject.Scripts.Add(script);
             Utilities.SetScriptHeaderAndConcecrateAndSave(script, script.Name, "");
-            UpdateSelectedScript(script);
             UpdateProjectDGV();
+            UpdateSelectedScript(script);
             UpdateProjectIinfo(AppState.CurrentProject);
         }
         private bool RecordCountdown()

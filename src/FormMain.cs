@@ -138,6 +138,7 @@ namespace Obviren
 
         private Point MouseLocation = new Point(0, 0);
         private string AllCodeText = "";
+        private readonly object RecordLock = new object();
 
         private List<KeyValuePair<string, string>> KeyUpHookUid = new List<KeyValuePair<string, string>>();
         private List<KeyValuePair<string, string>> KeyDownHookUid = new List<KeyValuePair<string, string>>();
@@ -336,6 +337,18 @@ namespace Obviren
         string WriteLineScript(string line)
         {
             return line + NewLine;
+        }
+        /// <summary>
+        /// Appends a recorded line to the file and to AllCodeText under one lock: the hook events
+        /// and the recording thread both write.
+        /// </summary>
+        void RecordLine(string line)
+        {
+            lock (RecordLock)
+            {
+                RecordWriter.WriteLine(line);
+                AllCodeText += WriteLineScript(line);
+            }
         }
         public List<string> SplitString(string text, string sep)
         {
@@ -540,9 +553,9 @@ namespace Obviren
         public List<Key> TempRecordOutputs = new List<Key>();
         void AddMouseEvent(string eventType, string button, string x, string y, string delta)
         {
-            // Clicks are latched into flags first, only while recording with mouse activity on,
-            // so a click made while not recording is never written into a script.
-            bool recordingMouse = AppState.RecordIsRecording && AppState.MainSettings.RecordMouseActivity;
+            // Clicks are latched into flags first, only while recording (not paused) with mouse
+            // activity on, so a click made while not recording is never written into a script.
+            bool recordingMouse = AppState.RecordIsRecording && !AppState.RecordIsPaused && AppState.MainSettings.RecordMouseActivity;
             if (recordingMouse && eventType == "MouseDown")
             {
                 if (button == "Left") { MouseClickLeftDown = true; }
@@ -571,32 +584,28 @@ namespace Obviren
                 {
                     string line = "clickleft down";
                     MouseClickLeftDown = false;
-                    RecordWriter.WriteLine(line);
-                    AllCodeText += WriteLineScript(line);
+                    RecordLine(line);
                     keyEventPending = true;
                 }
                 if (MouseClickLeftUp)
                 {
                     string line = "clickleft up";
                     MouseClickLeftUp = false;
-                    RecordWriter.WriteLine(line);
-                    AllCodeText += WriteLineScript(line);
+                    RecordLine(line);
                     keyEventPending = true;
                 }
                 if (MouseClickRightDown)
                 {
                     string line = "clickright down";
                     MouseClickRightDown = false;
-                    RecordWriter.WriteLine(line);
-                    AllCodeText += WriteLineScript(line);
+                    RecordLine(line);
                     keyEventPending = true;
                 }
                 if (MouseClickRightUp)
                 {
                     string line = "clickright up";
                     MouseClickRightUp = false;
-                    RecordWriter.WriteLine(line);
-                    AllCodeText += WriteLineScript(line);
+                    RecordLine(line);
                     keyEventPending = true;
                 }
             }

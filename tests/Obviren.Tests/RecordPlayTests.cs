@@ -101,13 +101,20 @@ namespace Obviren.Tests
             Ui(() => Main.textBoxRecordCountdown.Text = "0");
             string[] lines = Record(() =>
             {
+                Press(Keys.A);
                 Ui(() => Main.buttonRecordPause.PerformClick());
                 Assert.Equal("Resume", Ui(() => Main.buttonRecordPause.Text));
+                WaitFor(() => ConsoleText.Contains("Recording paused."));
+                Assert.DoesNotContain("Recording Resumed.", ConsoleText);
+                Press(Keys.X);
+                Click(MouseButtons.Left);
                 Thread.Sleep(1500);
                 Ui(() => Main.buttonRecordPause.PerformClick());
                 Assert.Equal("Pause", Ui(() => Main.buttonRecordPause.Text));
+                Press(Keys.Q);
             });
             Assert.True(lines.Where(l => l.StartsWith("sleep ")).Sum(l => int.Parse(l.Split(' ')[1])) < 1000);
+            Assert.Equal(new[] { "keydown A", "keyup A", "keydown Q", "keyup Q" }, lines.Where(l => !l.StartsWith("sleep") && !l.StartsWith("mousemove")).Skip(1).Select(l => l.Substring(0, l.LastIndexOf(' '))));
             Ui(() => Main.textBoxRecordCountdown.Text = "3");
         }
 
