@@ -437,7 +437,6 @@ namespace Obviren
 
         void AddDGVProjectRows()
         {
-            dataGridViewProject.ClearSelection();
             Project proj = AppState.CurrentProject;
             DataGridView dgv = dataGridViewProject;
             foreach(Script scr in proj.Scripts)
@@ -459,8 +458,10 @@ namespace Obviren
                     dgv.Rows[index].Cells[AppState.DGVProjHotkeyIndex].Value.ToString().ToUpper();
             }
 
-            // The previous selection is restored only when that index still exists; after a
-            // removal it can point to a different script or be skipped.
+            // Adding the rows selects row 0, so the selection is cleared after them. The previous
+            // selection is restored only when that index still exists; after a removal it can
+            // point to a different script or be skipped.
+            dataGridViewProject.ClearSelection();
             if (AppState.DGVSELECTEDINDEX > -1 && AppState.DGVSELECTEDINDEX < dataGridViewProject.Rows.Count)
             {
                 dataGridViewProject.Rows[AppState.DGVSELECTEDINDEX].Selected = true;
@@ -721,6 +722,9 @@ namespace Obviren
             checkBoxAutoSaveProj.Enabled = true;
             checkBoxMinOnPlay.Enabled = true;
             checkBoxMinOnRec.Enabled = true;
+            checkBoxAutoSaveProj.Checked = AppState.CurrentProject.AutoSave;
+            checkBoxMinOnPlay.Checked = AppState.CurrentProject.MinOnPlay;
+            checkBoxMinOnRec.Checked = AppState.CurrentProject.MinOnRecord;
             buttonOpenProjectFolder.Enabled = true;
             timerAutoSave.Enabled = true;
         }

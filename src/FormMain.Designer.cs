@@ -263,7 +263,7 @@ namespace Obviren
             // 
             this.au3KeyConverterToolStripMenuItem.Name = "au3KeyConverterToolStripMenuItem";
             this.au3KeyConverterToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
-            this.au3KeyConverterToolStripMenuItem.Text = "Convert to AutoIt";
+            this.au3KeyConverterToolStripMenuItem.Text = "Au3 Key Converter (Au3Info)";
             this.au3KeyConverterToolStripMenuItem.Click += new System.EventHandler(this.au3KeyConverterToolStripMenuItem_Click);
             // 
             // helpToolStripMenuItem
@@ -353,6 +353,7 @@ namespace Obviren
             // 
             // tabPage1
             // 
+            this.tabPage1.Controls.Add(this.panelCellEdit);
             this.tabPage1.Controls.Add(this.panelProject);
             this.tabPage1.Controls.Add(this.panelSelectedScript2);
             this.tabPage1.Controls.Add(this.panelPlay);
@@ -367,7 +368,6 @@ namespace Obviren
             // panelProject
             // 
             this.panelProject.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(120)))), ((int)(((byte)(120)))), ((int)(((byte)(120)))));
-            this.panelProject.Controls.Add(this.panelCellEdit);
             this.panelProject.Controls.Add(this.panelHeader);
             this.panelProject.Controls.Add(this.dataGridViewProject);
             this.panelProject.Controls.Add(this.buttonScriptMoveUp);

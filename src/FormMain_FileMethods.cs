@@ -375,8 +375,8 @@ namespace Obviren
                                         }
                                     }
 
-                                    UpdateSelectedScript(scriptNew);
                                     AddScriptToProjectDGV(AppState.CurrentProject, scriptNew);
+                                    UpdateSelectedScript(scriptNew);
 
                                     // The script's folder with a trailing separator is remembered
                                     // as the next start directory for the dialog and saved to

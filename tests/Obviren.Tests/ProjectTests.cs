@@ -95,6 +95,7 @@ namespace Obviren.Tests
 
             Import("#First#F6#3\nsleep 10\nkeydown A 1\n");
             Import("#Second##1\nsleep 20\n");
+            Assert.Equal(new[] { "Second" }, Ui(() => Main.dataGridViewProject.SelectedRows.Cast<DataGridViewRow>().Select(r => ((Script)r.Tag).Name).ToArray()));
             Ui(() => Main.toolStripMenuItemSaveProject.PerformClick());
             Project saved = (Project)new System.Xml.Serialization.XmlSerializer(typeof(Project)).Deserialize(new StringReader(File.ReadAllText(AppState.CurrentProject.Fullpath)));
             Assert.Equal(new[] { "First", "Second" }, saved.Scripts.Select(s => s.Name));
@@ -109,14 +110,18 @@ namespace Obviren.Tests
             Start();
             NewProject();
             Import("#First##1\nsleep 3000\n");
+            Ui(() => Main.checkBoxAutoSaveProj.Checked = Main.checkBoxMinOnPlay.Checked = Main.checkBoxMinOnRec.Checked = true);
             string path = Path.Combine(folder, "saved.ATA");
             Answer(() => Main.toolStripMenuItemSaveProjectAs.PerformClick(), FileName(path));
             WaitFor(() => File.Exists(path) && AppState.CurrentProject.Fullpath == path);
             Assert.Equal(folder + Path.DirectorySeparatorChar, AppState.CurrentProject.Filepath);
 
             NewProject();
+            Func<bool[]> options = () => Ui(() => new[] { Main.checkBoxAutoSaveProj.Checked, Main.checkBoxMinOnPlay.Checked, Main.checkBoxMinOnRec.Checked });
+            Assert.Equal(new[] { false, false, false }, options());
             Answer(() => Main.openProjectToolStripMenuItem.PerformClick(), FileName(path));
             WaitFor(() => AppState.CurrentProject.Fullpath == path);
+            Assert.Equal(new[] { true, true, true }, options());
             Assert.Equal("First", Cell(0, 1));
             Assert.Equal("00:00:03", Cell(0, 2));
 
