@@ -39,6 +39,7 @@ namespace Obviren.Tests
             int count = AppState.CurrentProject.Scripts.Count;
             Answer(() => Main.buttonScriptImport.PerformClick(), FileName(ScriptFile(text)));
             WaitFor(() => AppState.CurrentProject.Scripts.Count == count + 1);
+            Ui(() => { }); // the import is over and has closed the file
             return AppState.CurrentProject.Scripts.Last();
         }
 
