@@ -681,6 +681,7 @@ namespace Obviren
             AppState.RecordIsRecording = false; AppState.RecordIsPaused = false; AppState.RecordPause = false; AppState.RecordStop = false;
             RecordWriter.Close();
             RecordWriter.Dispose();
+            RecordWriter = null;
 
             // The text built up in memory becomes the script's code, and the script is saved with
             // an empty hotkey.
@@ -748,7 +749,7 @@ namespace Obviren
                     // check if keyup event has happened for the first few keystrokes in the list.. meaning a quick typing speed on the keyboard and they keydown events have overlap
                     // or if the script has since been stopped
                     var found = TempRecordOutputs.ToList().FindAll(x => x.UID == keyd.UID);
-                    if (found != null)
+                    if (found.Count > 0)
                     {
                         foreach (Key k in found)
                         {
@@ -769,6 +770,9 @@ namespace Obviren
                         List<Key> tds = TempRecordOutputs.ToList().FindAll(x => x.UID == ui).ToList();
                         todelete.AddRange(tds);
                     }
+                    // the keyup or the stop has been seen: polling ends
+                    if (uids.Count > 0) break;
+                    Thread.Sleep(1);
                 }
                 catch (Exception er)
                 {

@@ -136,8 +136,8 @@ namespace Obviren
                                     int a1 = int.Parse(miniString[2]);
                                     int a2 = int.Parse(miniString[3]);
                                     // The upper bound is exclusive: "sleep random 100 200" waits
-                                    // between 100 and 199 ms.
-                                    Thread.Sleep(rand.Next(a1, a2));
+                                    // between 100 and 199 ms; "sleep random 200 100" the same.
+                                    Thread.Sleep(rand.Next(Math.Min(a1, a2), Math.Max(a1, a2)));
                                 }
                             }
                         }
@@ -373,7 +373,7 @@ namespace Obviren
                     buttonRecordStart.Enabled = false;
                     buttonScriptPlay.Text = "Pause";
                     string key3 = AppState.MainSettings.KeyPlayPause.HookKey != "" ? "[ " + Key.HookKeyConvert(AppState.MainSettings.KeyPlayPause.HookKey, false) + " ] to Pause. " : "";
-                    string key2 = script.Hotkey != "" ? "[ " + Key.HookKeyConvert(AppState.CurrentScript.Hotkey, false) + " ] to Stop. " : "";
+                    string key2 = script.Hotkey != "" ? "[ " + Key.HookKeyConvert(script.Hotkey, false) + " ] to Stop. " : "";
                     StatusTSMI.Text = "Playback Resumed.. " + key3 + key2;
                     AppState.OverlayText = StatusTSMI.Text;
                     UpdateOverlayText();

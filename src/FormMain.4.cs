@@ -59,7 +59,7 @@ namespace Obviren
         void UpdateTheme()
         {
             Theme theme = AppState.MainSettings.theme;
-            if (Theme.Dark.Name != "Default")
+            if (theme.Name != "Default")
             {
                 this.Refresh();
             }
@@ -176,8 +176,8 @@ namespace Obviren
                         if (actual != null)
                         {
                             // select script.
-                            if (UpdateSelectedScript(fakeScr)){
-                                ConsoleATA.WriteLine ("Script selected: " + fakeScr.Name);
+                            if (UpdateSelectedScript(actual)){
+                                ConsoleATA.WriteLine ("Script selected: " + actual.Name);
                             }
 
                         }
@@ -507,9 +507,9 @@ namespace Obviren
                 process.StartInfo = processInfo;
                 process.Start();
             }
-            catch(Exception)
+            catch(Exception ex)
             {
-                
+                ConsoleATA.WriteLine("Unable to start Au3Info.exe. " + ex.Message);
             }
         }
 
@@ -525,7 +525,7 @@ namespace Obviren
             }
             else
             {
-                PlayPauseUpdate(AppState.CurrentScript);
+                PlayPauseUpdate(AppState.PlayingScript);
             }
         }
 
@@ -817,7 +817,7 @@ namespace Obviren
                             Swap(AppState.CurrentProject.Scripts, dgvr.Index, dgvr.Index - 1);
                             UpdateProjectDGV();
                         }
-                        else if (!up && dgvr.Index < dgv.Rows.Count - 1)
+                        else if (!up && dgvr.Index < AppState.CurrentProject.Scripts.Count - 1)
                         {
                             Swap(AppState.CurrentProject.Scripts, dgvr.Index, dgvr.Index + 1);
                             UpdateProjectDGV();

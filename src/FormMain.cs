@@ -253,7 +253,7 @@ namespace Obviren
                 // The default theme is set first and the combo box reset to the first entry, so a
                 // missing or unknown saved theme still leaves a valid choice.
                 Theme.SetDefault();
-                comboBoxThemePick.SelectedIndex = 0;
+                Forms.FormMain.Invoke((MethodInvoker)(() => comboBoxThemePick.SelectedIndex = 0));
 
                 if (AppState.MainSettings.theme != null)
                 {
@@ -261,10 +261,10 @@ namespace Obviren
                     // Any other name keeps the default.
                     if (comboBoxThemePick.Items.Contains(AppState.MainSettings.theme.Name.ToString()))
                     {
-                        comboBoxThemePick.SelectedItem = AppState.MainSettings.theme.Name;
-
+                        // The combo box is set on the UI thread, as the theme is.
                         MethodInvoker action = delegate
                         {
+                            comboBoxThemePick.SelectedItem = AppState.MainSettings.theme.Name;
                             Theme.ApplyTheme(AppState.MainSettings.theme.Name);
                         };
 
@@ -340,12 +340,14 @@ namespace Obviren
         }
         /// <summary>
         /// Appends a recorded line to the file and to AllCodeText under one lock: the hook events
-        /// and the recording thread both write.
+        /// and the recording thread both write. Input during the countdown, before the file is
+        /// open, is not recorded.
         /// </summary>
         void RecordLine(string line)
         {
             lock (RecordLock)
             {
+                if (RecordWriter == null) return;
                 RecordWriter.WriteLine(line);
                 AllCodeText += WriteLineScript(line);
             }
@@ -579,7 +581,7 @@ namespace Obviren
             {
                 // Each latched flag gives one line, always in this order: left down, left up,
                 // right down, right up. Each line goes both to RecordWriter and to AllCodeText.
-                // RecordWriter must be open whenever recording with mouse activity is on.
+                // RecordLine drops them while RecordWriter is not open yet, during the countdown.
                 if (MouseClickLeftDown)
                 {
                     string line = "clickleft down";

@@ -487,7 +487,7 @@ namespace Obviren
 
             try
             {
-                using (FileStream stream = new FileStream(fullpath, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+                using (FileStream stream = new FileStream(fullpath, FileMode.Open, FileAccess.Read))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(Settings));
 

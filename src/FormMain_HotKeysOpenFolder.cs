@@ -40,13 +40,15 @@ namespace Obviren
         /// <param name="e"></param>
         private void textBoxSetGlobalRecordPauseKey_MouseClick(object sender, MouseEventArgs e)
         {
-            // This handler also clears the general wait flag before SetHotkey sets it again.
+            // This handler also clears the general wait flag and its own before SetHotkey sets
+            // both again, so a second click still waits for a key.
             if (e.Button == MouseButtons.Left)
             {
                 AppState.HotkeySetWaitRecord = false;
                 AppState.HotkeySetWaitPlayPause = false;
                 AppState.HotkeySetWaitRecordStop = false;
                 AppState.HotkeySetWait = false;
+                AppState.HotkeySetWaitRecordPause = false;
                 ((TextBox)sender).Text = "[Press]";
                 SetHotkey(AppState.TypeHotkeySetRecordPause);
             }

@@ -343,7 +343,7 @@ namespace Obviren
                     {
                         List<string> l1 = txtList2[i].Split(' ').ToList();
                         List<string> l2 = txtList2[i - 1].Split(' ').ToList();
-                        if (l1.Count == 2 && l2.Count == 2 && IsIntOverNegative(l1[1]) && IsIntOverNegative(l2[1]))
+                        if (l1.Count == 2 && l2.Count == 2 && l1[0].ToUpper() == "SLEEP" && IsIntOverNegative(l1[1]) && IsIntOverNegative(l2[1]))
                         {
                             //combine
                             int sleep1 = int.Parse(l1[1]);
@@ -589,7 +589,7 @@ namespace Obviren
 			{
 				for (int i = 0; i < 500; i++)
 				{
-					if (int.Parse(script.ID) != i)
+					if (project.Scripts.IndexOf(script) == i)
 					{
 						script.ID = i.ToString();
 					}

@@ -40,6 +40,8 @@ namespace Obviren.Tests
             SetGlobal(Main.textBoxSetGlobalPlayPauseKey, Keys.F10);
             Assert.Equal("", AppState.MainSettings.KeyRecordStop.HookKey);
             Assert.Equal("", Ui(() => Main.textBoxSetGlobalStopKey.Text));
+            // a second click on a box that is already waiting still waits
+            Raise(Main.textBoxSetGlobalPauseKey, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
             SetGlobal(Main.textBoxSetGlobalPauseKey, Keys.F9);
             Assert.Equal("", AppState.MainSettings.KeyRecord.HookKey);
             Assert.Equal("F9", AppState.MainSettings.KeyRecordPause.HookKey);

@@ -103,6 +103,7 @@ namespace Obviren.Tests
             Assert.Equal("F6", saved.Scripts[0].Hotkey);
             Assert.Equal(3, saved.Scripts[0].LoopCount);
             Assert.Contains("keydown A 1", saved.Scripts[0].CodeTxt);
+            Assert.Equal(new[] { "0", "1" }, saved.Scripts.Select(s => s.ID));
         }
 
         [Fact]
@@ -278,9 +279,9 @@ namespace Obviren.Tests
             Start();
             NewProject();
             Script script = Import("#First##1\nsleep 10\n");
-            script.CodeTxt = "sleep 10\nsleep 20\nkeydown A 1\nsleep 0\n\nsleep 5\nsleep random 1 2\nsleep 7";
+            script.CodeTxt = "sleep 10\nsleep 20\nkeydown A 1\nsleep 0\n\nsleep 5\nsleep random 1 2\nsleep 7\nclickleft 2";
             Assert.True(Utilities.SetScriptHeaderAndConcecrateAndSave(script, "Named", "F2"));
-            Assert.Equal(new[] { "#Named#F2#1", "sleep 30", "keydown A 1", "sleep 5", "sleep random 1 2", "sleep 7" }, File.ReadAllLines(script.FullPath));
+            Assert.Equal(new[] { "#Named#F2#1", "sleep 30", "keydown A 1", "sleep 5", "sleep random 1 2", "sleep 7", "clickleft 2" }, File.ReadAllLines(script.FullPath));
         }
 
         [Fact]

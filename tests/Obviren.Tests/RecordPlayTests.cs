@@ -16,10 +16,15 @@ namespace Obviren.Tests
         const string Played = "AutoItX.MouseMove 10 20 0\nAutoItX.MouseDown LEFT\nAutoItX.MouseUp LEFT\nAutoItX.MouseDown RIGHT\nAutoItX.MouseUp RIGHT\n" +
             "AutoItX.Send {a DOWN} 0\nAutoItX.Send {SHIFTDOWN} 0\nAutoItX.Send {SHIFTUP} 0\nAutoItX.Send {a UP} 0\n";
 
-        static string[] Record(System.Action during)
+        static string[] Record(System.Action during, System.Action countdown = null)
         {
             ShowTab(AppState.TabKeyScript);
             Ui(() => Main.buttonRecordStart.PerformClick());
+            if (countdown != null)
+            {
+                WaitFor(() => AppState.RecordIsRecording);
+                countdown();
+            }
             WaitFor(() => Ui(() => Main.buttonRecordStart.Text) == "Recording");
             during();
             Thread.Sleep(100);
@@ -58,7 +63,7 @@ namespace Obviren.Tests
                 KeyUp(Keys.A);
                 Click(MouseButtons.Left);
                 Click(MouseButtons.Right);
-            });
+            }, () => { Click(MouseButtons.Left); Press(Keys.B); });
             Assert.Matches("^#RecordedScript-[0-9a-f]{6}##1$", lines[0]);
             string fullPath = AppState.CurrentProject.Scripts[0].FullPath;
             Assert.Equal(Path.Combine(AppState.CurrentProject.Filepath, "RecordedScript-" + lines[0].Substring(16, 6) + ".txt"), fullPath);
@@ -165,7 +170,7 @@ namespace Obviren.Tests
         {
             Start();
             NewProject();
-            Import("#First##2\n" + Actions);
+            Import("#First##2\nsleep random 20 10\n" + Actions);
             ClickCell(0, 1, MouseButtons.Left);
             Assert.Equal(Played + Played, Play(() => Main.buttonScriptPlay.PerformClick()));
             Assert.Equal(new Point(10, 20), Cursor.Position);
