@@ -1,6 +1,0 @@
-namespace Obviren
-{
-    public static class Enums
-    {
-    }
-}
