@@ -150,10 +150,10 @@ namespace Obviren
 
             Forms.FormMain = this;
 
-            // Initalize runs on a background thread so the constructor can return and the form can
-            // be created. Initalize polls Forms.FormMain.Created, so this assignment must come
+            // Initialize runs on a background thread so the constructor can return and the form can
+            // be created. Initialize polls Forms.FormMain.Created, so this assignment must come
             // before the thread starts, or that loop would read a field that is not yet set.
-            System.Threading.Thread initthread = Uthread.New(new Thread(Initalize), false).thread;
+            System.Threading.Thread initthread = Uthread.New(new Thread(Initialize), false).thread;
             initthread.IsBackground = true;
             initthread.Start();
 
@@ -172,7 +172,7 @@ namespace Obviren
         }
 
         //Begin form setup..
-        public void Initalize()
+        public void Initialize()
         {
             try
             {
@@ -379,17 +379,17 @@ namespace Obviren
         {
             // Callers may be on any thread. The label update is marshalled to the UI thread with a
             // blocking Invoke.
-            Action action = new Action(SetScriptInfoLablsAction);
+            Action action = new Action(SetScriptInfoLabelsAction);
             Forms.FormMain.Invoke(action);
         }
 
-        public void SetScriptInfoLablsAction()
+        public void SetScriptInfoLabelsAction()
         {
             // This assumes a script is selected: a null CurrentScript throws here. Notes must also
             // be non-null.
             Script script = AppState.CurrentScript;
 
-            script.TotalTimeMS = Utilities.CalcuateTotalScriptTimeMS(script);
+            script.TotalTimeMS = Utilities.CalculateTotalScriptTimeMS(script);
 
             string notes = script.Notes;
             // Notes are cut to 40 characters and "..." is added. For example, 55 characters gives

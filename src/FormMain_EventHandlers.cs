@@ -341,7 +341,7 @@ namespace Obviren
                 }
 
                 script.LoopCount = loopCount;
-                Utilities.SetScriptHeaderAndConcecrateAndSave(script, script.Name, script.Hotkey, loopCount, true);
+                Utilities.SetScriptHeaderAndConcatenateAndSave(script, script.Name, script.Hotkey, loopCount, true);
             }
 
             else if (tabHeaderText == dataGridViewProject.Columns[AppState.DGVProjNameIndex].HeaderText)
@@ -353,7 +353,7 @@ namespace Obviren
                 {
                     newNameStr = textBoxCellEdit.Text;
                     script.Name = newNameStr;
-                    Utilities.SetScriptHeaderAndConcecrateAndSave(script, newNameStr, script.Hotkey, script.LoopCount, true);
+                    Utilities.SetScriptHeaderAndConcatenateAndSave(script, newNameStr, script.Hotkey, script.LoopCount, true);
 
                 } else {
                     ConsoleATA.WriteLine("Unable to create new Script Name. The Name must be between 1-30 characters in length.");
@@ -445,7 +445,7 @@ namespace Obviren
                 string hotkeyconverted = Key.HookKeyConvert(scr.Hotkey, false);
                 // The total duration is recalculated on every rebuild and stored in the script, so
                 // the Duration column always shows the current actions.
-                scr.TotalTimeMS = Utilities.CalcuateTotalScriptTimeMS(scr);
+                scr.TotalTimeMS = Utilities.CalculateTotalScriptTimeMS(scr);
 
                 // Argument order must match the column order: hotkey, name, duration, loops, play.
                 int index = dgv.Rows.Add(hotkeyconverted, scr.Name, Utilities.DurationFromMS(scr.TotalTimeMS), scr.LoopCount.ToString(), "Play");

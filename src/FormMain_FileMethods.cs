@@ -38,7 +38,7 @@ namespace Obviren
             // the same path are not blocked.
             File.Create(newProject.Fullpath).Close();
 
-            UpdateProjectIinfo(newProject);
+            UpdateProjectInfo(newProject);
             SetTopStatusLabel();
             UpdateProjectDGV();
             EnableProjectOptions();
@@ -48,7 +48,7 @@ namespace Obviren
         /// Update Project Info.
         /// </summary>
         /// <param name="proj"></param>
-        private void UpdateProjectIinfo(Project proj)
+        private void UpdateProjectInfo(Project proj)
         {
             try
             {

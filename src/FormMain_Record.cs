@@ -292,7 +292,7 @@ namespace Obviren
 
                     // The script header in the file is rewritten with the new hotkey. The console
                     // message appears only when that save returns true.
-                    if (Utilities.SetScriptHeaderAndConcecrateAndSave(sc, sc.Name, sc.Hotkey, sc.LoopCount))  ConsoleATA.WriteLine("Script: " + sc.Name + " has been set a new Hotkey: " + keyCode);
+                    if (Utilities.SetScriptHeaderAndConcatenateAndSave(sc, sc.Name, sc.Hotkey, sc.LoopCount))  ConsoleATA.WriteLine("Script: " + sc.Name + " has been set a new Hotkey: " + keyCode);
                     
                     panelCellEdit.Visible = false;
                     UpdateProjectDGV();
@@ -557,7 +557,7 @@ namespace Obviren
             string recinfo2 = AppState.MainSettings.RecordMouseActivity ? " Recording Mouse Activity: Yes" : " Recording Mouse Activity: No";
             RecordWriter = new StreamWriter(newscriptfullfilepath);
             // The header line holds the script name and a loop count of 1.
-            // Utilities.SetScriptHeaderAndConcecrateAndSave rewrites it after recording.
+            // Utilities.SetScriptHeaderAndConcatenateAndSave rewrites it after recording.
             RecordWriter.WriteLine("#" + newscriptname + "#" + "#1");
             ConsoleATA.WriteLine("Recording started." + recinfo1 + recinfo2);
 
@@ -687,10 +687,10 @@ namespace Obviren
             // an empty hotkey.
             script.CodeTxt = AllCodeText;
             AppState.CurrentProject.Scripts.Add(script);
-            Utilities.SetScriptHeaderAndConcecrateAndSave(script, script.Name, "");
+            Utilities.SetScriptHeaderAndConcatenateAndSave(script, script.Name, "");
             UpdateProjectDGV();
             UpdateSelectedScript(script);
-            UpdateProjectIinfo(AppState.CurrentProject);
+            UpdateProjectInfo(AppState.CurrentProject);
         }
         private bool RecordCountdown()
         {

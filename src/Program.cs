@@ -311,7 +311,7 @@ namespace Obviren
         /// Sets header info for a script item. Aka updates txt and saves it if bool = true...
         /// Name is absolue name of script, success if it is in project, this does not set properties for specific itesm in a list
         /// </summary>
-        public static bool SetScriptHeaderAndConcecrateAndSave(Script script, string name, string hotkey, int loops = 1, bool save = true)
+        public static bool SetScriptHeaderAndConcatenateAndSave(Script script, string name, string hotkey, int loops = 1, bool save = true)
         {
             if (script.CodeTxt.Length <= 0) { return false; }
             Script _Script = AppState.CurrentProject.Scripts.Find(item => item.FullPath == script.FullPath);//custom scripts
@@ -503,7 +503,7 @@ namespace Obviren
 			return "";
 		}
 
-		public static int CalcuateTotalScriptTimeMS(Script script)
+		public static int CalculateTotalScriptTimeMS(Script script)
 		{
 			string text = "";
 			int num = 0;

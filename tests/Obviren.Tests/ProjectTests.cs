@@ -280,7 +280,7 @@ namespace Obviren.Tests
             NewProject();
             Script script = Import("#First##1\nsleep 10\n");
             script.CodeTxt = "sleep 10\nsleep 20\nkeydown A 1\nsleep 0\n\nsleep 5\nsleep random 1 2\nsleep 7\nclickleft 2";
-            Assert.True(Utilities.SetScriptHeaderAndConcecrateAndSave(script, "Named", "F2"));
+            Assert.True(Utilities.SetScriptHeaderAndConcatenateAndSave(script, "Named", "F2"));
             Assert.Equal(new[] { "#Named#F2#1", "sleep 30", "keydown A 1", "sleep 5", "sleep random 1 2", "sleep 7", "clickleft 2" }, File.ReadAllLines(script.FullPath));
         }
 
