@@ -182,10 +182,7 @@ namespace Obviren
                     Thread.Sleep(2);
                 }
 
-                // The name is misleading: true means the settings file loaded, and false means a
-                // new settings file must be written. It is cleared both when settings.xml is
-                // missing and when it fails to load.
-                bool firstRun = true;
+                bool settingsLoaded = true;
                 try
                 {
                     // The Personal folder ("My Documents") is the default for both projects and
@@ -224,16 +221,16 @@ namespace Obviren
                     // not loaded ok.. loading the file failed
                     else
                     {
-                        firstRun = false;
+                        settingsLoaded = false;
                     }
                 }
                 else
                 {
-                    firstRun = false;
+                    settingsLoaded = false;
                 }
 
                 // create a new settings file
-                if (!firstRun)
+                if (!settingsLoaded)
                 {
                     ConsoleATA.WriteLine("Settings file not found or corrupted (settings.xml).. creating new one..");
 

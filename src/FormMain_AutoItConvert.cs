@@ -140,13 +140,13 @@ namespace Obviren
             // saving a theme. The name check stops an unchanged selection from doing so too.
             if(initDone == true && AppState.MainSettings.theme.Name != comboBoxThemePick.SelectedItem.ToString())
             {
-                Action __ = delegate ()
+                Action applyTheme = delegate ()
                 {
                     Theme.ApplyTheme(comboBoxThemePick.Text);
                 };
                 // Invoke runs the theme change on the form's UI thread and waits for it, so
                 // settings are saved after the theme is applied.
-                Forms.FormMain.Invoke(__);
+                Forms.FormMain.Invoke(applyTheme);
                 SaveSettings(false);
             }
         }

@@ -167,11 +167,11 @@ namespace Obviren
                     object tag = dgvr.Tag;
                     if(tag != null && tag.GetType() == typeof(Script))
                     {
-                        Script fakeScr = (Script)tag;
+                        Script rowScript = (Script)tag;
                         // The row tag may be an older copy of the script, so the live instance is
                         // looked up by UID; selection only happens when the script is still in the
                         // project.
-                        Script actual = AppState.CurrentProject.Scripts.Find(x => x.UID == fakeScr.UID);
+                        Script actual = AppState.CurrentProject.Scripts.Find(x => x.UID == rowScript.UID);
                         if (actual != null)
                         {
                             // select script.
@@ -393,8 +393,8 @@ namespace Obviren
                     if (tag != null)
                     {
                         //remove script from selected project.
-                        Script fakeScr = (Script)tag;
-                        Script actual = AppState.CurrentProject.Scripts.Find(x => x.UID == fakeScr.UID);
+                        Script rowScript = (Script)tag;
+                        Script actual = AppState.CurrentProject.Scripts.Find(x => x.UID == rowScript.UID);
                         if (actual != null)
                         {
                             AppState.CurrentProject.Scripts.Remove(actual);
@@ -946,17 +946,17 @@ namespace Obviren
                         if(tag != null && tag.GetType() == typeof(Script))
                         {
                             toolTipDgv.RemoveAll();
-                            Script fakeScr = (Script)tag;
-                            Script actual = AppState.CurrentProject.Scripts.Find(x => x.UID == fakeScr.UID);
+                            Script rowScript = (Script)tag;
+                            Script actual = AppState.CurrentProject.Scripts.Find(x => x.UID == rowScript.UID);
                             if (actual != null && cell.ColumnIndex == AppState.DGVProjNameIndex)
                             {
                             }
-                            else if (actual != null && cell.ColumnIndex == AppState.DGVProjLoopCount && fakeScr.LoopCount == 1)
+                            else if (actual != null && cell.ColumnIndex == AppState.DGVProjLoopCount && rowScript.LoopCount == 1)
                             {
                             }
                             else if (actual != null && cell.ColumnIndex == AppState.DGVProjHotkeyIndex)
                             {
-                                int loopCount = fakeScr.LoopCount;
+                                int loopCount = rowScript.LoopCount;
                             }
                         }
                     }

@@ -241,10 +241,10 @@ namespace Obviren
                 // Splits the chosen path into folder and file name: "C:\a\b.ATA" gives fname
                 // "b.ATA" and path "C:\a\", always with a trailing separator.
                 string separator = Path.DirectorySeparatorChar.ToString();
-                List<string> merc = SplitString(fullpath, separator);
-                string fname = merc[merc.Count() - 1];
-                merc.RemoveAt(merc.Count() - 1);
-                string path = String.Join(separator, merc.ToArray()) + separator;
+                List<string> parts = SplitString(fullpath, separator);
+                string fname = parts[parts.Count() - 1];
+                parts.RemoveAt(parts.Count() - 1);
+                string path = String.Join(separator, parts.ToArray()) + separator;
 
                 File.Create(fullpath).Close();
                 SaveFile(type, fullpath, path, fname, project, script, true);
@@ -528,9 +528,9 @@ namespace Obviren
                         FileInfo fileInfo = new FileInfo(fullpath);
                         ConsoleATA.WriteLine("Project opened: " + fullpath + " last modified: " + fileInfo.LastWriteTime.ToString());
                         string separator = Path.DirectorySeparatorChar.ToString();
-                        List<string> merc = SplitString(fullpath, separator); // ie:  C:    Obviren-main    xml    blah3.ATA
-                        merc.RemoveAt(merc.Count() - 1);                     // ie:  C:    Obviren-main    xml
-                        string path = String.Join(separator, merc.ToArray()) + separator; // ie: C:\Obviren-main\xml
+                        List<string> parts = SplitString(fullpath, separator); // ie:  C:    Obviren-main    xml    blah3.ATA
+                        parts.RemoveAt(parts.Count() - 1);                     // ie:  C:    Obviren-main    xml
+                        string path = String.Join(separator, parts.ToArray()) + separator; // ie: C:\Obviren-main\xml
                         AppState.MainSettings.CurrentProjectDir = path;
                         SaveSettings(false);
                         SetTopStatusLabel();

@@ -309,9 +309,9 @@ namespace Obviren
                 buttonScriptPlay.Text = "Pause";
 
                 // Each hint is added only when a hotkey is set. An empty key gives no hint text.
-                string key1 = AppState.MainSettings.KeyPlayPause.HookKey != "" ? "[ " + Key.HookKeyConvert(AppState.MainSettings.KeyPlayPause.HookKey, false) + " ] to Pause. " : "";
-                string key2 = script.Hotkey != "" ? "[ " + Key.HookKeyConvert(script.Hotkey, false) + " ] to Stop. " : "";
-                StatusTSMI.Text = "Playing.. " + key1 + key2;
+                string pauseKeyText = AppState.MainSettings.KeyPlayPause.HookKey != "" ? "[ " + Key.HookKeyConvert(AppState.MainSettings.KeyPlayPause.HookKey, false) + " ] to Pause. " : "";
+                string stopKeyText = script.Hotkey != "" ? "[ " + Key.HookKeyConvert(script.Hotkey, false) + " ] to Stop. " : "";
+                StatusTSMI.Text = "Playing.. " + pauseKeyText + stopKeyText;
                 AppState.OverlayText = StatusTSMI.Text;
                 UpdateOverlayText();
                 Utilities.OpenCloseFormOverlay(false, false, AppState.OverlayText);
@@ -359,9 +359,9 @@ namespace Obviren
                     buttonScriptPause.Text = "Resume";
                     buttonScriptPause.Enabled = true;
                     buttonScriptStop.Enabled = true;
-                    string key2 = AppState.MainSettings.KeyPlayPause.HookKey != "" ? "[ " + Key.HookKeyConvert(AppState.MainSettings.KeyPlayPause.HookKey, false) + " ] to Resume. " : "";
-                    string key3 = script.Hotkey != "" ? "[ " + Key.HookKeyConvert(script.Hotkey, false) + " ] to Stop. " : "";
-                    StatusTSMI.Text = "Playback Paused.. " + key2 + key3;
+                    string pauseKeyText = AppState.MainSettings.KeyPlayPause.HookKey != "" ? "[ " + Key.HookKeyConvert(AppState.MainSettings.KeyPlayPause.HookKey, false) + " ] to Resume. " : "";
+                    string stopKeyText = script.Hotkey != "" ? "[ " + Key.HookKeyConvert(script.Hotkey, false) + " ] to Stop. " : "";
+                    StatusTSMI.Text = "Playback Paused.. " + pauseKeyText + stopKeyText;
                     AppState.OverlayText = StatusTSMI.Text;
                     UpdateOverlayText();
                 }
@@ -372,9 +372,9 @@ namespace Obviren
                     buttonScriptPause.Enabled = true;
                     buttonRecordStart.Enabled = false;
                     buttonScriptPlay.Text = "Pause";
-                    string key3 = AppState.MainSettings.KeyPlayPause.HookKey != "" ? "[ " + Key.HookKeyConvert(AppState.MainSettings.KeyPlayPause.HookKey, false) + " ] to Pause. " : "";
-                    string key2 = script.Hotkey != "" ? "[ " + Key.HookKeyConvert(script.Hotkey, false) + " ] to Stop. " : "";
-                    StatusTSMI.Text = "Playback Resumed.. " + key3 + key2;
+                    string pauseKeyText = AppState.MainSettings.KeyPlayPause.HookKey != "" ? "[ " + Key.HookKeyConvert(AppState.MainSettings.KeyPlayPause.HookKey, false) + " ] to Pause. " : "";
+                    string stopKeyText = script.Hotkey != "" ? "[ " + Key.HookKeyConvert(script.Hotkey, false) + " ] to Stop. " : "";
+                    StatusTSMI.Text = "Playback Resumed.. " + pauseKeyText + stopKeyText;
                     AppState.OverlayText = StatusTSMI.Text;
                     UpdateOverlayText();
                 }

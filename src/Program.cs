@@ -206,40 +206,40 @@ namespace Obviren
 			{
 				ApplyThemeControls(panel);
 			}
-			foreach (Button item in Theme.AllButtons)
+			foreach (Button button in Theme.AllButtons)
 			{
-				item.BackColor = theme.ButtonBackColor;
-				item.ForeColor = theme.ButtonForecolor;
+				button.BackColor = theme.ButtonBackColor;
+				button.ForeColor = theme.ButtonForecolor;
 			}
-			foreach (Panel item2 in Theme.AllPanels)
+			foreach (Panel panel in Theme.AllPanels)
 			{
-				item2.BackColor = theme.PanelBackcolor;
-				item2.ForeColor = theme.PanelForecolor;
+				panel.BackColor = theme.PanelBackcolor;
+				panel.ForeColor = theme.PanelForecolor;
 			}
-			foreach (CheckBox item3 in Theme.AllCheckBoxes)
+			foreach (CheckBox checkBox in Theme.AllCheckBoxes)
 			{
-				item3.ForeColor = theme.PanelForecolor;
+				checkBox.ForeColor = theme.PanelForecolor;
 			}
-			foreach (Label item4 in Theme.AllLabels)//labels
+			foreach (Label label in Theme.AllLabels)//labels
 			{
-				item4.ForeColor = theme.ButtonForecolor;
+				label.ForeColor = theme.ButtonForecolor;
 			}
-			foreach (TextBox item5 in Theme.AllTextBoxes)
+			foreach (TextBox textBox in Theme.AllTextBoxes)
 			{
-				if (item5 == formMain.textboxSelectedScriptInfo1 || item5 == formMain.textBoxSelecedScriptInfo2)
+				if (textBox == formMain.textboxSelectedScriptInfo1 || textBox == formMain.textBoxSelecedScriptInfo2)
 				{
-					item5.BackColor = theme.TextboxBackcolor;
-					item5.ForeColor = theme.TextboxForecolor;
+					textBox.BackColor = theme.TextboxBackcolor;
+					textBox.ForeColor = theme.TextboxForecolor;
 				}
-				else if (item5 == formMain.textBoxMain || item5 == formMain.textBoxInput)
+				else if (textBox == formMain.textBoxMain || textBox == formMain.textBoxInput)
 				{
-					item5.BackColor = theme.ConsoleBackcolor;
-					item5.ForeColor = theme.ConsoleForecolor;
+					textBox.BackColor = theme.ConsoleBackcolor;
+					textBox.ForeColor = theme.ConsoleForecolor;
 				}
 				else
 				{
-					item5.BackColor = theme.TextboxInputBackcolor;
-					item5.ForeColor = theme.TextboxInputForecolor;
+					textBox.BackColor = theme.TextboxInputBackcolor;
+					textBox.ForeColor = theme.TextboxInputForecolor;
 				}
 			}
 		}
@@ -314,8 +314,8 @@ namespace Obviren
         public static bool SetScriptHeaderAndConcatenateAndSave(Script script, string name, string hotkey, int loops = 1, bool save = true)
         {
             if (script.CodeTxt.Length <= 0) { return false; }
-            Script _Script = AppState.CurrentProject.Scripts.Find(item => item.FullPath == script.FullPath);//custom scripts
-            if (_Script != null)
+            Script projectScript = AppState.CurrentProject.Scripts.Find(item => item.FullPath == script.FullPath);//custom scripts
+            if (projectScript != null)
             {
                 if(loops > 999999) { loops = 999999; }
                 if (loops < 0) { loops = 1; }
@@ -323,14 +323,14 @@ namespace Obviren
                 string headerInfo = "#" + name + "#" + hotkey + "#" + loops.ToString();
                 if (txtList[0].Contains("#"))
                 {
-                    _Script.CodeTxt = _Script.CodeTxt.Remove(0, txtList[0].Length);
-                    if (_Script.CodeTxt.Length > 0 && _Script.CodeTxt[0] == '\n')
+                    projectScript.CodeTxt = projectScript.CodeTxt.Remove(0, txtList[0].Length);
+                    if (projectScript.CodeTxt.Length > 0 && projectScript.CodeTxt[0] == '\n')
                     {
-                        _Script.CodeTxt = _Script.CodeTxt.Remove(0, 1);
+                        projectScript.CodeTxt = projectScript.CodeTxt.Remove(0, 1);
                     }
                 }
-                _Script.CodeTxt = headerInfo + Environment.NewLine + _Script.CodeTxt;
-                List<string> txtList2 = Forms.FormMain.SplitStringNewline(_Script.CodeTxt);//refresh list
+                projectScript.CodeTxt = headerInfo + Environment.NewLine + projectScript.CodeTxt;
+                List<string> txtList2 = Forms.FormMain.SplitStringNewline(projectScript.CodeTxt);//refresh list
                 List<string> firstList = new List<string>();
 
                 for (int i = 0; i < txtList2.Count; i++)
@@ -357,7 +357,7 @@ namespace Obviren
                         firstList.Add(txtList2[i]);
                     }
                 }
-                _Script.CodeTxt = string.Join(Environment.NewLine, firstList.ToArray());
+                projectScript.CodeTxt = string.Join(Environment.NewLine, firstList.ToArray());
                 if (save)
                 {
                     File.WriteAllLines(script.FullPath, firstList.ToArray());
@@ -416,8 +416,8 @@ namespace Obviren
 		public static string MStoMinutesAndSeconds(int ms)
 		{
 			TimeSpan timeSpan = new TimeSpan(0, 0, 0, 0, ms);
-			string arg = ((timeSpan.Seconds <= 9) ? ("0" + timeSpan.Seconds) : timeSpan.Seconds.ToString());
-			return timeSpan.Minutes + ":" + arg;
+			string seconds = ((timeSpan.Seconds <= 9) ? ("0" + timeSpan.Seconds) : timeSpan.Seconds.ToString());
+			return timeSpan.Minutes + ":" + seconds;
 		}
 
         public static string DurationFromMS(int ms)
@@ -495,35 +495,35 @@ namespace Obviren
 
 		public static string GetFilenameFromFullPath(string path)
 		{
-			string[] array = path.Split('/');
-			if (array.Length > 1)
+			string[] parts = path.Split('/');
+			if (parts.Length > 1)
 			{
-				return array[array.Length - 1];
+				return parts[parts.Length - 1];
 			}
 			return "";
 		}
 
 		public static int CalculateTotalScriptTimeMS(Script script)
 		{
-			string text = "";
-			int num = 0;
+			string line = "";
+			int totalMS = 0;
 			using (StreamReader streamReader = new StreamReader(new FileStream(script.FullPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
 			{
 				while (!streamReader.EndOfStream)
 				{
-					text = streamReader.ReadLine();
-					if (text != null)
+					line = streamReader.ReadLine();
+					if (line != null)
 					{
-						List<string> list = text.Split(' ').ToList();
-						if (list.Count == 2 && list[0] == "sleep" && IsIntOverNegative(list[1]))
+						List<string> words = line.Split(' ').ToList();
+						if (words.Count == 2 && words[0] == "sleep" && IsIntOverNegative(words[1]))
 						{
-							int num2 = int.Parse(list[1]);
-							num += num2;
+							int sleepMS = int.Parse(words[1]);
+							totalMS += sleepMS;
 						}
 					}
 				}
 			}
-			return num;
+			return totalMS;
 		}
 
 		public static void OpenCloseFormAbout()
