@@ -256,7 +256,7 @@ namespace Obviren
                 {
                     // A saved theme is applied only when its name is one of the combo box items.
                     // Any other name keeps the default.
-                    if (comboBoxThemePick.Items.Contains(AppState.MainSettings.theme.Name.ToString()))
+                    if (comboBoxThemePick.Items.Contains(AppState.MainSettings.theme.Name))
                     {
                         // The combo box is set on the UI thread, as the theme is.
                         MethodInvoker action = delegate

@@ -415,9 +415,6 @@ namespace Obviren
 
         private void controlCellEdit_KeyDown(object sender, KeyEventArgs e)
         {
-            int col = AppState.EditCell.ColumnIndex;
-            int hotkeyCol = AppState.DGVProjHotkeyIndex;
-
             // Enter confirms the edit; SuppressKeyPress stops the text box from beeping or taking
             // a newline.
             if (e.KeyCode == Keys.Return)
@@ -849,8 +846,7 @@ namespace Obviren
                 int val = int.Parse(str);
                 if (val > 10 || val < 0)
                 {
-                    val = 3;
-                    textBoxRecordCountdown.Text = 3.ToString();
+                    textBoxRecordCountdown.Text = "3";
                     return;
                 }
                 else
@@ -956,7 +952,6 @@ namespace Obviren
                             }
                             else if (actual != null && cell.ColumnIndex == AppState.DGVProjHotkeyIndex)
                             {
-                                int loopCount = rowScript.LoopCount;
                             }
                         }
                     }

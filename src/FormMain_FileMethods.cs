@@ -352,8 +352,7 @@ namespace Obviren
                                                 cnameHotkeyLoops.Remove("");
 
                                             scriptNew.Name = cnameHotkeyLoops[0];
-                                            string h = cnameHotkeyLoops[1];
-                                            scriptNew.Hotkey = h;
+                                            scriptNew.Hotkey = cnameHotkeyLoops[1];
 
                                             // A missing or non-numeric count becomes 1. A valid
                                             // count is kept within 1..999999.
@@ -566,19 +565,17 @@ namespace Obviren
                 // file, so Save As also changes where later plain saves go.
                 if (type == AppState.TypeFileProject)
                 {
-                    Project proj = project;
-                    proj.Name = fname;
-                    proj.Filename = fname;
-                    proj.Filepath = path;
-                    proj.Fullpath = fullpath;
+                    project.Name = fname;
+                    project.Filename = fname;
+                    project.Filepath = path;
+                    project.Fullpath = fullpath;
 
-                    serializer = new XmlSerializer(typeof(Project));
                     using (TextWriter writer = new StreamWriter(fullpath, false)) // this one overwrites..
                     {
-                        serializer.Serialize(writer, proj);
+                        serializer.Serialize(writer, project);
                     }
 
-                    if (!proj.AutoSave)
+                    if (!project.AutoSave)
                         ConsoleATA.WriteLine("Project [" + project.Filename + "] saved.");
 
                     AppState.MainSettings.CurrentProjectDir = path;
@@ -586,10 +583,7 @@ namespace Obviren
                 }
                 else if (type == AppState.TypeFileScript)
                 {
-                    // A script is written as raw text, not XML. The serializer made here is not
-                    // used for it.
-                    serializer = new XmlSerializer(typeof(Script));
-
+                    // A script is written as raw text, not XML.
                     using (TextWriter writer = new StreamWriter(fullpath, false)) // this one overwrites..
                     {
                         writer.Write(script.CodeTxt);

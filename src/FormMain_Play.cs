@@ -258,7 +258,6 @@ namespace Obviren
             // Clears any pause left over so the next run does not start paused.
             AppState.PlayerIsPaused = false;
             ScriptMethod(script, AppState.MethodPlayStop);
-            return;
         }
 
         /// <summary>
@@ -270,8 +269,7 @@ namespace Obviren
         /// <param name="down"></param>
         private void KeyDownUpStart(string au3key, string scriptKey, string uid, bool down)
         {
-            Uthread keyThread;
-            keyThread = Uthread.New(new Thread(() => KeyDownUpDelayThread(au3key, down)), false);
+            Uthread keyThread = Uthread.New(new Thread(() => KeyDownUpDelayThread(au3key, down)), false);
             keyThread.thread.IsBackground = true;
             keyThread.thread.Start();
         }
@@ -291,7 +289,7 @@ namespace Obviren
             else
                 keyPopped = au3key.Remove(au3key.Length - 1, 1) + " " + keyDownOrUp + "}";
 
-            AutoIt.AutoItX.Send(keyPopped, 0);
+            AutoItX.Send(keyPopped, 0);
         }
 
         /// <summary>

@@ -45,8 +45,8 @@ namespace Obviren
             // never written into the script being recorded.
             if (AppState.RecordIsRecording && !setHotkeyForScript)
             {
-                bool isKeyDown = eventType == "KeyDown" ? true : false;
-                bool isKeyUp = eventType == "KeyUp" ? true : false;
+                bool isKeyDown = eventType == "KeyDown";
+                bool isKeyUp = eventType == "KeyUp";
                 Key kk = Key.New("", "", keyCode, false, isKeyDown, isKeyUp, false, 0, "");
 
                 // hotkeys while in record mode only
@@ -105,7 +105,7 @@ namespace Obviren
                     }
                     if (addit )
                     {
-                        string rec = "keyup " + kk.HookKey.ToString() + " " + kk.UID;
+                        string rec = "keyup " + kk.HookKey + " " + kk.UID;
                         RecordLine(rec);
                         // Removes every entry for this key, so the next press of the key is
                         // written again as a new keydown.
@@ -755,9 +755,8 @@ namespace Obviren
                         {
                             if (k.IsKeyUp || AppState.RecordStop)
                             {
-                                Key kk = k;
-                                kk.PressMS = (int)ss.ElapsedMilliseconds;
-                                TempRecordOutputs.Add(kk); //make sure its in the list
+                                k.PressMS = (int)ss.ElapsedMilliseconds;
+                                TempRecordOutputs.Add(k); //make sure its in the list
                                 uids.Add(keyd.UID);
                                 break;
                             }
@@ -805,11 +804,9 @@ namespace Obviren
                         // rather than by row order.
                         for (int i = 0; i < dataGridViewProject.Rows.Count; i++)
                         {
-                            object obj = dataGridViewProject.Rows[i].Tag;
-                            int index = dataGridViewProject.Rows[i].Index;
-                            if (((Script)obj).UID == s.UID)
+                            if (((Script)dataGridViewProject.Rows[i].Tag).UID == s.UID)
                             {
-                                AppState.DGVSELECTEDINDEX = index;
+                                AppState.DGVSELECTEDINDEX = i;
                                 break;
                             }
                         }
@@ -828,9 +825,7 @@ namespace Obviren
         public void SetTopStatusLabel()
         {
             
-            string scriptName = "(None)";
-
-            scriptName = AppState.CurrentScript == null ? "(None)" : AppState.CurrentScript.Name;
+            string scriptName = AppState.CurrentScript == null ? "(None)" : AppState.CurrentScript.Name;
 
             string projectFileName = AppState.CurrentProject == null ? "(None)" : AppState.CurrentProject.Filename;
 

@@ -397,8 +397,7 @@ namespace Obviren
 			string text = "";
 			for (int i = 0; i < 12; i++)
 			{
-				object obj = text;
-				text = string.Concat(obj, random.Next(0, 10));
+				text += random.Next(0, 10);
 			}
 			return text;
 		}
@@ -531,7 +530,6 @@ namespace Obviren
 			FormAbout formAbout = Forms.FormAbout;
 			if (formAbout == null || !formAbout.Visible)
 			{
-				formAbout = null;
 				formAbout = new FormAbout();
 				formAbout.Show();
 			}else{ formAbout.Close(); }
@@ -553,10 +551,9 @@ namespace Obviren
 					if (formOverlay != null) { formOverlay.Close(); }
 				}else if (formOverlay == null || !formOverlay.Visible)
 				{
-					formOverlay = null;
 					formOverlay = new FormOverlay();
 					formOverlay.Show();
-				}else { formOverlay.Close(); formOverlay = null; }
+				}else { formOverlay.Close(); }
             };
 			Forms.FormMain.Invoke(method);
 		}
@@ -565,9 +562,7 @@ namespace Obviren
 		{
 			Action method = delegate
 			{
-				int num = form.Width / 2;
-				Size size = control.Size;
-				control.Location = new Point(num - size.Width / 2 + offsetWidth, initialPoint.Y);
+				control.Location = new Point(form.Width / 2 - control.Size.Width / 2 + offsetWidth, initialPoint.Y);
 			};
 			form.Invoke(method);
 		}
@@ -576,9 +571,7 @@ namespace Obviren
 		{
 			Action method = delegate
 			{
-				int num = form.Width;
-				Size size = control.Size;
-				control.Location = new Point(num - size.Width - 40, initialPoint.Y);
+				control.Location = new Point(form.Width - control.Size.Width - 40, initialPoint.Y);
 			};
 			form.Invoke(method);
 		}
@@ -602,7 +595,6 @@ namespace Obviren
 			FormDonations formDonations = Forms.FormDonations;
 			if (formDonations == null || !formDonations.Visible)
 			{
-				formDonations = null;
 				formDonations = new FormDonations();
 				formDonations.Show();
 			}
