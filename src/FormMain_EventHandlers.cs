@@ -482,7 +482,7 @@ namespace Obviren
 
         private void newScriptToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            tabControl1.SelectedIndex = 1;
+            tabControl1.SelectedIndex = AppState.TabKeyScript;
         }
 
         private void au3KeyConverterToolStripMenuItem_Click(object sender, EventArgs e)
