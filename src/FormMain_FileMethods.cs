@@ -449,7 +449,7 @@ namespace Obviren
         }
 
         /// <summary>
-        /// Save the 'HardSettings.x file.
+        /// Save the settings file.
         /// </summary>
         /// <param name="fullpath"></param>
         /// <returns></returns>
