@@ -621,11 +621,7 @@ namespace Obviren
                 // line sits between two sleep lines.
                 if (keyEventPending) //keystroke
                 {
-
-                    int sleepms = (int)swAllRecordSleepTemp.ElapsedMilliseconds;
-                    string slp = "sleep " + sleepms.ToString();
-                    RecordLine(slp);
-                    swAllRecordSleepTemp.Reset(); swAllRecordSleepTemp.Start();
+                    WriteSleep();
                     keyEventPending = false;
                     firsttime = false;
                 }
