@@ -580,12 +580,10 @@ namespace Obviren
 		{
 			foreach (Script script in project.Scripts)
 			{
-				for (int i = 0; i < 500; i++)
+				int index = project.Scripts.IndexOf(script);
+				if (index < 500)
 				{
-					if (project.Scripts.IndexOf(script) == i)
-					{
-						script.ID = i.ToString();
-					}
+					script.ID = index.ToString();
 				}
 			}
 		}
