@@ -80,8 +80,8 @@ namespace Obviren
         {
             AppState.CurrentProject.Scripts.Add(script);
             Utilities.CreateScriptIDs(project);
-            UpdateScriptInfo(project, script);
             UpdateProjectDGV();
+            UpdateScriptInfo(project, script);
         }
 
         private void UpdateScriptInfo(Project proj, Script script)

@@ -84,6 +84,7 @@ namespace Obviren.Tests
             Script script = Import(text);
             Assert.Equal(new[] { hotkey, name, "00:00:02", loops }, new[] { Cell(0, 0), Cell(0, 1), Cell(0, 2), Cell(0, 3) });
             Assert.Equal(Path.GetDirectoryName(script.FullPath), script.Filepath);
+            Assert.Contains("Script Loaded: " + script.Filename + "totalPlayRuntime: 0:02 ", ConsoleText);
         }
 
         [Fact]
